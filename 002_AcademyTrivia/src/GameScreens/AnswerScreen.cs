@@ -9,9 +9,7 @@ using Microsoft.Xna.Framework.Input;
 using System.IO.IsolatedStorage;
 using System.Xml;
 
-using Microsoft.Phone.Tasks;
 using System.Xml.Serialization;
-using System.Windows;
 
 namespace Academy_Trivia.GameScreens
 {
@@ -20,7 +18,7 @@ namespace Academy_Trivia.GameScreens
     /// across every AnswerScreen instance, so a new screen starts with whatever the last one left
     /// unless they are reset.
     /// </summary>
-    class AnswerScreen
+    partial class AnswerScreen
     {
         /// <summary>
         /// min and max both start at 0, so the range stays empty until a question range is loaded

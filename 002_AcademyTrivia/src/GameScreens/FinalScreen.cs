@@ -45,8 +45,8 @@ namespace Academy_Trivia.GameScreens
         /// is 51 frames from invisible to fully shown.
         /// </summary>
         static int textAlpha1 = 0, textAlpha2 = 0, textAlpha3 = 0, textAlpha4 = 0, textAlphaPlaces = 0;
-        Color textColor1 = new Color(255, 255, 255, (byte)textAlpha1), textColor2 = new Color(255, 255, 255, (byte)textAlpha2),
-            textColor3 = new Color(255, 255, 255, (byte)textAlpha3), textColor4 = new Color(255, 255, 255, (byte)textAlpha4), textColorPlaces = new Color(0, 0, 0, (byte)textAlphaPlaces);
+        Color textColor1 = new Color(255, 255, 255, (int)(byte)textAlpha1), textColor2 = new Color(255, 255, 255, (int)(byte)textAlpha2),
+            textColor3 = new Color(255, 255, 255, (int)(byte)textAlpha3), textColor4 = new Color(255, 255, 255, (int)(byte)textAlpha4), textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
         //Update
         public void Update(GameTime gameTime)
         {
@@ -331,7 +331,7 @@ namespace Academy_Trivia.GameScreens
         //Draw
         public void Draw(SpriteBatch spriteBatch)
         {
-            Game1.spriteBatchIntro.Begin(SpriteBlendMode.AlphaBlend);
+            Game1.spriteBatchIntro.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             Game1.spriteBatchIntro.Draw(Game1.gameBackground, new Vector2(0, 0), Color.White);
             Game1.spriteBatchIntro.Draw(Game1.finalCard, new Vector2(600, 450), Color.White);
             Game1.spriteBatchIntro.Draw(Game1.finalLine, new Vector2(900, 50), Color.White);
@@ -383,14 +383,14 @@ namespace Academy_Trivia.GameScreens
                     // visible.
                     if (timer2 < 300)
                     {
-                        textColorPlaces = new Color(0, 0, 0, (byte)textAlphaPlaces);
+                        textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final4, new Vector2(0, 0), Color.White);
                         Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "4th Place!", new Vector2(690, 530), textColorPlaces);
                     }
                     if (textAlpha4 < 255)
                     {
                         textAlpha4 += 5;
-                        textColor4 = new Color(255, 255, 255, (byte)textAlpha4);
+                        textColor4 = new Color(255, 255, 255, (int)(byte)textAlpha4);
                     }
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont, fourthName, new Vector2(578, 370), textColor4);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont, fourthPoints, new Vector2(959, 370), textColor4);
@@ -404,14 +404,14 @@ namespace Academy_Trivia.GameScreens
                 {
                     if (timer2 < 600)
                     {
-                        textColorPlaces = new Color(0, 0, 0, (byte)textAlphaPlaces);
+                        textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final3, new Vector2(0, 0), Color.White);
                         Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "3rd Place!", new Vector2(690, 530), textColorPlaces);
                     }
                     if (textAlpha3 < 255)
                     {
                         textAlpha3 += 5;
-                        textColor3 = new Color(255, 255, 255, (byte)textAlpha3);
+                        textColor3 = new Color(255, 255, 255, (int)(byte)textAlpha3);
                     }
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont28, thirdName, new Vector2(471,271), textColor3);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont28, thirdPoints, new Vector2(960, 271), textColor3);
@@ -423,14 +423,14 @@ namespace Academy_Trivia.GameScreens
                 {
                     if (timer2 < 900)
                     {
-                        textColorPlaces = new Color(0, 0, 0, (byte)textAlphaPlaces);
+                        textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final2, new Vector2(0, 0), Color.White);
                         Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "2nd Place!", new Vector2(690, 530), textColorPlaces);
                     }
                     if (textAlpha2 < 255)
                     {
                         textAlpha2 += 5;
-                        textColor2 = new Color(255, 255, 255, (byte)textAlpha2);
+                        textColor2 = new Color(255, 255, 255, (int)(byte)textAlpha2);
                     }
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont37,secondName, new Vector2(364, 171), textColor2);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont37, secondPoints, new Vector2(960,171), textColor2);
@@ -442,13 +442,13 @@ namespace Academy_Trivia.GameScreens
                 {
                     // First place has no end to its window, so its banner stays up until the
                     // screen changes.
-                    textColorPlaces = new Color(0, 0, 0, (byte)textAlphaPlaces);
+                    textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
                     Game1.spriteBatchIntro.Draw(Game1.final1, new Vector2(0, 0), Color.White);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "1st Place!", new Vector2(690, 530), textColorPlaces);
                     if (textAlpha1 < 255)
                     {
                         textAlpha1 += 5;
-                        textColor1 = new Color(255, 255, 255, (byte)textAlpha1);
+                        textColor1 = new Color(255, 255, 255, (int)(byte)textAlpha1);
                     }
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, firstName, new Vector2(250, 79), textColor1);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, firstPoints, new Vector2(960,79), textColor1);

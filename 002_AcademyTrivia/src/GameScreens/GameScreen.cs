@@ -45,18 +45,18 @@ namespace Academy_Trivia.GameScreens
         static int red2Alpha = 100;
         static int red3Alpha = 100;
         static int red4Alpha = 100;
-        Color green1Color = new Color(255, 255, 255, (byte)green1Alpha);
-        Color green2Color = new Color(255, 255, 255, (byte)green2Alpha);
-        Color green3Color = new Color(255, 255, 255, (byte)green3Alpha);
-        Color green4Color = new Color(255, 255, 255, (byte)green4Alpha);
-        Color yellow1Color = new Color(255, 255, 255, (byte)yellow1Alpha);
-        Color yellow2Color = new Color(255, 255, 255, (byte)yellow2Alpha);
-        Color yellow3Color = new Color(255, 255, 255, (byte)yellow3Alpha);
-        Color yellow4Color = new Color(255, 255, 255, (byte)yellow4Alpha);
-        Color red1Color = new Color(255, 255, 255, (byte)red1Alpha);
-        Color red2Color = new Color(255, 255, 255, (byte)red2Alpha);
-        Color red3Color = new Color(255, 255, 255, (byte)red3Alpha);
-        Color red4Color = new Color(255, 255, 255, (byte)red4Alpha);
+        Color green1Color = new Color(255, 255, 255, (int)(byte)green1Alpha);
+        Color green2Color = new Color(255, 255, 255, (int)(byte)green2Alpha);
+        Color green3Color = new Color(255, 255, 255, (int)(byte)green3Alpha);
+        Color green4Color = new Color(255, 255, 255, (int)(byte)green4Alpha);
+        Color yellow1Color = new Color(255, 255, 255, (int)(byte)yellow1Alpha);
+        Color yellow2Color = new Color(255, 255, 255, (int)(byte)yellow2Alpha);
+        Color yellow3Color = new Color(255, 255, 255, (int)(byte)yellow3Alpha);
+        Color yellow4Color = new Color(255, 255, 255, (int)(byte)yellow4Alpha);
+        Color red1Color = new Color(255, 255, 255, (int)(byte)red1Alpha);
+        Color red2Color = new Color(255, 255, 255, (int)(byte)red2Alpha);
+        Color red3Color = new Color(255, 255, 255, (int)(byte)red3Alpha);
+        Color red4Color = new Color(255, 255, 255, (int)(byte)red4Alpha);
 
         //wheel sound stuff
         public static bool newSpin;
@@ -383,9 +383,9 @@ namespace Academy_Trivia.GameScreens
                         // per spin, not on every stopped frame.
                         if (newSpin == true)
                         {
-                            // TotalRealTime ticks are 100 ns each, so 15,000,000 ticks is a 1.5
+                            // TotalGameTime ticks are 100 ns each, so 15,000,000 ticks is a 1.5
                             // second pause after the wheel stops before the wipe starts.
-                            setTimer = gameTime.TotalRealTime.Ticks + 15000000f;
+                            setTimer = gameTime.TotalGameTime.Ticks + 15000000f;
                             startTimer = true;
                             newSpin = false;
                         }
@@ -464,7 +464,7 @@ namespace Academy_Trivia.GameScreens
                 /*STARTING TIMER TO ONCE ENDED START SCREEN WIPE*/
                 if (startTimer == true) //there is increased time after a spin finishes
                 {
-                    timer = gameTime.TotalRealTime.Ticks;
+                    timer = gameTime.TotalGameTime.Ticks;
                     if (timer > setTimer)
                     {
                         startTimer = false;
@@ -625,18 +625,18 @@ namespace Academy_Trivia.GameScreens
 
 
             /*DRAWING THE LIGHTING PER FRAME */
-            green1Color = new Color(255, 255, 255, (byte)green1Alpha);
-            green2Color = new Color(255, 255, 255, (byte)green2Alpha);
-            green3Color = new Color(255, 255, 255, (byte)green3Alpha);
-            green4Color = new Color(255, 255, 255, (byte)green4Alpha);
-            yellow1Color = new Color(255, 255, 255, (byte)yellow1Alpha);
-            yellow2Color = new Color(255, 255, 255, (byte)yellow2Alpha);
-            yellow3Color = new Color(255, 255, 255, (byte)yellow3Alpha);
-            yellow4Color = new Color(255, 255, 255, (byte)yellow4Alpha);
-            red1Color = new Color(255, 255, 255, (byte)red1Alpha);
-            red2Color = new Color(255, 255, 255, (byte)red2Alpha);
-            red3Color = new Color(255, 255, 255, (byte)red3Alpha);
-            red4Color = new Color(255, 255, 255, (byte)red4Alpha);
+            green1Color = new Color(255, 255, 255, (int)(byte)green1Alpha);
+            green2Color = new Color(255, 255, 255, (int)(byte)green2Alpha);
+            green3Color = new Color(255, 255, 255, (int)(byte)green3Alpha);
+            green4Color = new Color(255, 255, 255, (int)(byte)green4Alpha);
+            yellow1Color = new Color(255, 255, 255, (int)(byte)yellow1Alpha);
+            yellow2Color = new Color(255, 255, 255, (int)(byte)yellow2Alpha);
+            yellow3Color = new Color(255, 255, 255, (int)(byte)yellow3Alpha);
+            yellow4Color = new Color(255, 255, 255, (int)(byte)yellow4Alpha);
+            red1Color = new Color(255, 255, 255, (int)(byte)red1Alpha);
+            red2Color = new Color(255, 255, 255, (int)(byte)red2Alpha);
+            red3Color = new Color(255, 255, 255, (int)(byte)red3Alpha);
+            red4Color = new Color(255, 255, 255, (int)(byte)red4Alpha);
 
             spriteBatch.Draw(Game1.green1, Game1.powerbarPos + new Vector2(0, 75), green1Color);
             spriteBatch.Draw(Game1.green2, Game1.powerbarPos + new Vector2(20, 70), green2Color);

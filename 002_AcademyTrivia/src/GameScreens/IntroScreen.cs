@@ -274,7 +274,7 @@ namespace Academy_Trivia.GameScreens
         {
             // The whole sequence, including device selection and state changes, is driven from
             // Draw, so it advances once per drawn frame.
-            Game1.spriteBatchIntro.Begin(SpriteBlendMode.AlphaBlend);
+            Game1.spriteBatchIntro.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             if (!intro)
             {

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using System.IO;
 using System.Xml;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 
 namespace Academy_Trivia.GameScreens
@@ -14,7 +13,7 @@ namespace Academy_Trivia.GameScreens
     class Options
     {
         #region Fields
-        private List<GameScreens.Text> optionsList = new List<GameScreens.Text>();
+        private List<Text> optionsList = new List<Text>();
         /// <summary>
         /// This is static and is filled from the "Tutorial" elements of the shared settings
         /// document when the class is first used. Index 0 must exist before Update runs.
@@ -131,7 +130,7 @@ namespace Academy_Trivia.GameScreens
         }
         public void Draw(SpriteBatch spriteBatch)
         {
-            Academy_Trivia.Game1.spriteBatchIntro.Begin(SpriteBlendMode.AlphaBlend);
+            Academy_Trivia.Game1.spriteBatchIntro.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             Academy_Trivia.Game1.spriteBatchIntro.Draw(Academy_Trivia.Game1.introBackground, new Vector2(0, 0), Color.White);
 
             Academy_Trivia.Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "Options",

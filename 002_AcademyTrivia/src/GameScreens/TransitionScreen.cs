@@ -783,8 +783,8 @@ namespace Academy_Trivia.GameScreens
 					AnswerScreen.fadeOut = false;
 					AnswerScreen.cardAlpha = 0;
 					GameScreen.go = true;
-					AnswerScreen.cardColor1 = new Color(255, 255, 255, (byte)AnswerScreen.cardAlpha);
-					AnswerScreen.cardColor2 = new Color(0, 0, 0, (byte)AnswerScreen.cardAlpha);
+					AnswerScreen.cardColor1 = new Color(255, 255, 255, (int)(byte)AnswerScreen.cardAlpha);
+					AnswerScreen.cardColor2 = new Color(0, 0, 0, (int)(byte)AnswerScreen.cardAlpha);
 
 					ScreenManager.gameState = GameState.Answer; //else change the screen to answer
 				}
