@@ -25,7 +25,7 @@ namespace XMLContentShared
             {
                 Profile profile = new Profile();
                 
-                profile.UserName = input.ToString();
+                profile.UserName = input.ReadString();
 
                 return profile;
             }

@@ -60,7 +60,7 @@ namespace ReadWriteAssembly
 
         public override string GetRuntimeReader(TargetPlatform targetPlatform)
         {
-            return typeof(XMLReader).AssemblyQualifiedName;
+            return typeof(SettingsData.XMLReader).AssemblyQualifiedName;
         }
     }
 
@@ -124,7 +124,7 @@ namespace ReadWriteAssembly
 
         public override string GetRuntimeReader(TargetPlatform targetPlatform)
         {
-            return typeof(XMLReader).AssemblyQualifiedName;
+            return typeof(GamerData.XMLReader).AssemblyQualifiedName;
         }
     }
 
@@ -143,7 +143,7 @@ namespace ReadWriteAssembly
 
         public override string GetRuntimeReader(TargetPlatform targetPlatform)
         {
-            return typeof(XMLReader).AssemblyQualifiedName;
+            return typeof(Profile.XMLReader).AssemblyQualifiedName;
         }
     }
     
