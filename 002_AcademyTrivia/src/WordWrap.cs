@@ -57,7 +57,7 @@ namespace Academy_Trivia
 
                     output.Append(preFix);
                     output.Append(tempInput, splitPos, splitEnd);
-                    output.Append(Environment.NewLine);
+                    output.Append("\r\n");
 
                     width = startPos + maxWidth;
                 }
@@ -65,7 +65,7 @@ namespace Academy_Trivia
                 output.Append(preFix);
                 // The rest is always added, so an empty line still gives the prefix and a newline.
                 output.Append(tempInput.Substring(startPos));
-                output.Append(Environment.NewLine);
+                output.Append("\r\n");
             }
 
             return output.ToString();

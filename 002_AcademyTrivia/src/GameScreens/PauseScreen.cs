@@ -213,10 +213,8 @@ namespace Academy_Trivia.GameScreens
                                     case "final":
                                         ScreenManager.gameState = GameState.Final;
                                         break;
-                                    // The tiebreaker resumes into the Final state; there is no
-                                    // separate tiebreaker state to go back to.
                                     case "tiebreaker":
-                                        ScreenManager.gameState = GameState.Final;
+                                        ScreenManager.gameState = GameState.TieBreaker;
                                         break;
                                 }
                                 // *************************************************************************

@@ -788,7 +788,7 @@ namespace Academy_Trivia.GameScreens
                     }
 
                     IntroScreen.devicePath = Game1.gameSettings.gameContainer.Path;
-                    profileToModify.Load(IntroScreen.devicePath + "profiles.xml");
+                    profileToModify.Load(Path.Combine(IntroScreen.devicePath, "profiles.xml"));
                     profileToModifyNodeList = profileToModify.GetElementsByTagName("UserName");
                     // Every slot with a matching name becomes "None". The file is saved and
                     // Game1.profiles reloaded after each match, so duplicate names are all
@@ -798,11 +798,11 @@ namespace Academy_Trivia.GameScreens
                         if (profileToModifyNodeList[i].InnerText == username)
                         {
                             profileToModifyNodeList[i].InnerText = "None";
-                            profileToModify.Save(IntroScreen.devicePath + "profiles.xml");
-                            Game1.profiles.Load(IntroScreen.devicePath + "profiles.xml");
+                            profileToModify.Save(Path.Combine(IntroScreen.devicePath, "profiles.xml"));
+                            Game1.profiles.Load(Path.Combine(IntroScreen.devicePath, "profiles.xml"));
                         }
                     }
-                    profileToModifyFilename = (IntroScreen.devicePath + username + ".xml");
+                    profileToModifyFilename = Path.Combine(IntroScreen.devicePath, username + ".xml");
                     // File.Delete does not throw when the file is already gone, so a profile with
                     // no file still finishes deleting.
                     File.Delete(profileToModifyFilename);

@@ -1243,7 +1243,7 @@ namespace Academy_Trivia.GameScreens
                 }
                 else if (ScreenManager.gamepad[3].PauseOrQuit)
                 {
-                    PauseScreen.returnTo = "suddendeaths";
+                    PauseScreen.returnTo = "suddendeath";
                     PauseScreen.controllingPlayer = 3;
                     ScreenManager.gameState = GameState.Pause;
                 }

@@ -438,7 +438,7 @@ namespace Academy_Trivia.GameScreens
 
 				if (tempCurrentPlayer == 4)
 				{
-					tempRound = ++Game1.currentRound;
+					tempRound = Game1.currentRound + 1;
 				}
 				else if (Game1.gamer[tempCurrentPlayer] == null)
 				{
