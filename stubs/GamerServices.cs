@@ -129,11 +129,16 @@ namespace Microsoft.Xna.Framework.GamerServices
             blankPicture.SetData(white);
 
             Gamer.SignedInGamers.Refresh();
+            if (Gamer.SignedInGamers.Count == 0)
+            {
+                VirtualControllers.Attach();
+            }
             base.Initialize();
         }
 
         public override void Update(GameTime gameTime)
         {
+            VirtualControllers.FeedKeyboard();
             Gamer.SignedInGamers.Refresh();
             base.Update(gameTime);
         }
