@@ -114,7 +114,11 @@ namespace Academy_Trivia.GameScreens
                 displayAnswers = doAnswerTimer = doQuestionTimer = startQuestionCountdown = answerCardActive = false;
                 stage2 = stage3 = stage4 = stage5 = cardsFinished = cardsFinished2 = cardsFinished3 = false;
                 controllingGamer = missedCount = counterPartials = delayCounterAfterIncorrent = 0;
-                tempHighestScore = highestScore = playerWithHishestScore = tempLowestScore = lowestScore = playerWithLowestScore = 0;
+                tempHighestScore = playerWithHishestScore = tempLowestScore = playerWithLowestScore = 0;
+                // Seeded so the first other player always counts: seeds of 0 left Thief and Risky on
+                // slot 0, the current player himself when he is player 1.
+                highestScore = int.MinValue;
+                lowestScore = int.MaxValue;
                 questionDelay = questionTimer = points = counterTimer = ticksAnswerTimer = lastChanceTimer = delayFade = 0;
                 stopwatchQuestionTimer1 = stopwatchQuestionTimer2 = stopwatchQuestionTimer3 = 0;
                 power = 650;
