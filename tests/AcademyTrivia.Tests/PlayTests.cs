@@ -1,4 +1,8 @@
+using System;
 using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
 using Academy_Trivia;
 using Academy_Trivia.GameScreens;
 using Microsoft.Xna.Framework.GamerServices;
@@ -12,7 +16,27 @@ namespace AcademyTrivia.Tests
     {
         const Buttons Triggers = Buttons.LeftTrigger | Buttons.RightTrigger;
 
+        static readonly Buttons[] AnswerButtons = { Buttons.Y, Buttons.X, Buttons.B, Buttons.A };
+        static Game1 game;
+
+        static void Run(Func<IEnumerable> script) => GameDriver.Play(g => { game = g; return script(); });
+
         static bool In(GameState state) => ScreenManager.gameState == state;
+
+        /// <summary>A field of the game's question screen.</summary>
+        static T Field<T>(string name)
+        {
+            const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+            object screen = typeof(ScreenManager).GetField("screen_Answer", own).GetValue(game.Components.OfType<ScreenManager>().Single());
+            return (T)typeof(AnswerScreen).GetField(name, own).GetValue(screen);
+        }
+
+        /// <summary>A player's statistics counter for the current category, e.g. "Correctly".</summary>
+        static int Stat(XmlDocument data, string counter)
+        {
+            string cat = GameScreen.currentCat;
+            return int.Parse(data.GetElementsByTagName(char.ToUpper(cat[0]) + cat.Substring(1) + counter)[0].InnerText);
+        }
 
         /// <summary>Menu, player selection (the first pads ready with A, Start), a Normal game, to the wheel.</summary>
         static IEnumerable ToWheel(int players)
@@ -38,11 +62,57 @@ namespace AcademyTrivia.Tests
             yield return Until(() => !In(GameState.Play), "the wheel to stop", 5000);
         }
 
+        /// <summary>The pad's player spins, passes any bonus card and, with the given bonus, the countdown runs to the question.</summary>
+        static IEnumerable ToQuestion(int pad, string bonus)
+        {
+            yield return Spin(pad);
+            if (In(GameState.Bonus))
+            {
+                yield return Frames(70); // the wipe
+                yield return Press(pad, Buttons.A);
+            }
+            Assert.True(In(GameState.Transition) && !TransitionScreen.backToGame, "the countdown");
+            GameScreen.currentBonus = bonus;
+            yield return Until(() => In(GameState.Answer), "the question", 1000);
+        }
+
+        /// <summary>The pad's player buzzes in when free to and picks the right answer or a wrong one not yet picked.</summary>
+        static IEnumerable Answer(int pad, bool right)
+        {
+            yield return Until(() => !Field<bool>("delayAfterIncorrect"), "the others' turn to buzz");
+            yield return Press(pad, Triggers);
+            yield return Until(() => Field<bool>("cardsFinished"), "the answers");
+            int pos = Field<int>("answerPos");
+            if (!right)
+            {
+                pos = Enumerable.Range(1, 4).First(p => p != pos && !Field<bool>("missedAnswer" + p));
+            }
+            yield return Press(pad, AnswerButtons[pos - 1]);
+        }
+
+        static IEnumerable NextQuestion()
+        {
+            int question = AnswerScreen.currentQuestion;
+            yield return Until(() => AnswerScreen.currentQuestion != question || !In(GameState.Answer), "the next question");
+        }
+
+        /// <summary>A turn: the pad's player spins and answers the round's three questions.</summary>
+        static IEnumerable Turn(int pad)
+        {
+            yield return ToQuestion(pad, "none");
+            for (int question = 1; question <= 3; question++)
+            {
+                Assert.Equal(question, AnswerScreen.currentQuestion);
+                yield return Answer(pad, true);
+                yield return NextQuestion();
+            }
+        }
+
         [Fact]
         public void The_current_player_charges_the_wheel_and_its_category_and_bonus_lead_on()
         {
             if (Isolated.Elsewhere(this)) return;
-            GameDriver.Play(game => Wheel());
+            Run(() => Wheel());
         }
 
         static IEnumerable Wheel()
@@ -65,7 +135,7 @@ namespace AcademyTrivia.Tests
         public void The_bonus_card_shows_the_bonus_won_and_A_goes_on_to_the_countdown()
         {
             if (Isolated.Elsewhere(this)) return;
-            GameDriver.Play(game => Bonus());
+            Run(() => Bonus());
         }
 
         static IEnumerable Bonus()
@@ -89,7 +159,7 @@ namespace AcademyTrivia.Tests
         public void Start_pauses_Resume_returns_to_the_screen_that_paused_and_Quit_goes_to_the_menu()
         {
             if (Isolated.Elsewhere(this)) return;
-            GameDriver.Play(game => Pause());
+            Run(() => Pause());
         }
 
         static IEnumerable Pause()
@@ -116,7 +186,7 @@ namespace AcademyTrivia.Tests
         public void A_player_whose_controller_disconnects_holds_play_until_it_returns_or_B_quits()
         {
             if (Isolated.Elsewhere(this)) return;
-            GameDriver.Play(game => SignOut());
+            Run(() => SignOut());
         }
 
         static IEnumerable SignOut()
@@ -134,6 +204,134 @@ namespace AcademyTrivia.Tests
             yield return Until(() => GameScreen.loggedOut, "the logout card");
             yield return Press(0, Buttons.B);
             Assert.Equal(GameState.Menu, ScreenManager.gameState);
+        }
+
+        [Fact]
+        public void The_countdown_leads_to_the_questions_then_the_standings_pass_the_turn_and_the_round_counts_up_after_the_last_player()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            Run(() => Rounds());
+        }
+
+        static IEnumerable Rounds()
+        {
+            yield return ToWheel(4);
+            GameScreen.currentPlayer = 2; // the third of four players' turn
+            for (int pad = 2; pad < 4; pad++)
+            {
+                yield return Turn(pad);
+                Assert.True(In(GameState.Transition) && TransitionScreen.backToGame, "the standings");
+                Assert.Equal(1, Game1.currentRound);
+                yield return Until(() => In(GameState.Play), "the next turn", 1000);
+                Assert.Equal((pad + 1) % 4, GameScreen.currentPlayer);
+            }
+            Assert.Equal(2, Game1.currentRound);
+        }
+
+        [Fact]
+        public void A_buzzed_answer_scores_its_points_or_loses_200_counts_in_the_stats_and_an_unanswered_question_ends()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            Run(() => Question());
+        }
+
+        static IEnumerable Question()
+        {
+            yield return ToWheel(2);
+            yield return ToQuestion(0, "none");
+            int[] asked = { Stat(Game1.gamer0Data, "Questions"), Stat(Game1.gamer1Data, "Questions") };
+            int right = Stat(Game1.gamer0Data, "Correctly"), wrong = Stat(Game1.gamer1Data, "Incorrectly");
+            yield return Answer(1, false);
+            Assert.Equal(-200, Game1.playerScore[1]);
+            yield return Answer(0, true);
+            Assert.Equal(Field<int>("points"), Game1.playerScore[0]);
+            Assert.Equal(500, Game1.playerScore[0]);
+            Assert.Equal(asked[0] + 1, Stat(Game1.gamer0Data, "Questions"));
+            Assert.Equal(asked[1] + 1, Stat(Game1.gamer1Data, "Questions"));
+            Assert.Equal(right + 1, Stat(Game1.gamer0Data, "Correctly"));
+            Assert.Equal(wrong + 1, Stat(Game1.gamer1Data, "Incorrectly"));
+            yield return NextQuestion();
+            yield return NextQuestion();
+            Assert.Equal(3, AnswerScreen.currentQuestion);
+            Assert.Equal(new[] { 500, -200 }, Game1.playerScore.Take(2));
+        }
+
+        [Fact]
+        public void Double_and_Half_scale_the_current_players_right_answer_and_Time_slows_the_fall_of_its_points()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            Run(() => OwnBonuses());
+        }
+
+        static IEnumerable OwnBonuses()
+        {
+            yield return ToWheel(2);
+            yield return ToQuestion(0, "Double");
+            yield return Answer(0, true);
+            Assert.Equal(1000, Game1.playerScore[0]);
+            yield return NextQuestion();
+            GameScreen.currentBonus = "Half";
+            yield return Answer(0, true);
+            Assert.Equal(1250, Game1.playerScore[0]);
+            yield return NextQuestion();
+            GameScreen.currentBonus = "Time";
+            yield return Press(0, Triggers);
+            yield return Until(() => Field<int>("points") == 199, "the points to fall", 1000);
+            yield return Frames(60);
+            Assert.Equal(189, Field<int>("points"));
+            int pos = Field<int>("answerPos");
+            yield return Press(0, AnswerButtons[pos - 1]);
+            Assert.Equal(1250 + Field<int>("points"), Game1.playerScore[0]);
+        }
+
+        [Fact]
+        public void Risky_gives_a_wrong_answers_200_to_the_lowest_other_player_and_Thief_takes_half_the_points_from_the_highest()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            Run(() => MovedPoints());
+        }
+
+        static IEnumerable MovedPoints()
+        {
+            yield return ToWheel(3);
+            yield return ToQuestion(0, "Risky");
+            yield return Answer(0, false);
+            Assert.Equal(new[] { -200, 200, 0 }, Game1.playerScore.Take(3));
+            yield return Answer(1, false);
+            Assert.Equal(new[] { -200, 0, 0 }, Game1.playerScore.Take(3));
+            yield return NextQuestion();
+            GameScreen.currentBonus = "Thief";
+            yield return Answer(0, true);
+            Assert.Equal(new[] { 300, -250, 0 }, Game1.playerScore.Take(3));
+            yield return NextQuestion();
+            yield return Answer(0, true);
+            Assert.Equal(new[] { 800, -250, -250 }, Game1.playerScore.Take(3));
+        }
+
+        [Fact]
+        public void A_question_is_the_least_used_of_the_first_11_in_the_trial_and_of_all_in_the_full_version()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            Run(() => Pick());
+        }
+
+        static IEnumerable Pick()
+        {
+            yield return ToWheel(2);
+            yield return ToQuestion(0, "none"); // the question is picked as it is first drawn, after this
+            GameScreen.currentCat = "history";
+            XmlNodeList used = Game1.historyCount.GetElementsByTagName("NumberOfTimesUsed");
+            for (int i = 0; i < used.Count; i++)
+            {
+                used[i].InnerText = i == 11 ? "0" : i == 5 ? "2" : "3";
+            }
+            yield return Frames(1);
+            Assert.Equal(new[] { "3", "0" }, new[] { used[5].InnerText, used[11].InnerText });
+            yield return Answer(0, true);
+            Guide.IsTrialMode = false;
+            yield return NextQuestion();
+            yield return Frames(1);
+            Assert.Equal("1", used[11].InnerText);
         }
     }
 }
