@@ -112,12 +112,17 @@ namespace Academy_Trivia.GameScreens
                 gamer0Invalid = gamer1Invalid = gamer2Invalid = gamer3Invalid = false;
                 missedAnswer1 = missedAnswer2 = missedAnswer3 = missedAnswer4 = false;
                 displayAnswers = doAnswerTimer = doQuestionTimer = startQuestionCountdown = answerCardActive = false;
-                stage2 = stage3 = stage4 = stage5 = cardsFinished = cardsFinished2 = cardsFinished3 = false;
+                stage2 = stage3 = stage4 = cardsFinished = cardsFinished2 = false;
                 controllingGamer = missedCount = counterPartials = delayCounterAfterIncorrent = 0;
-                tempHighestScore = highestScore = playerWithHishestScore = tempLowestScore = lowestScore = playerWithLowestScore = 0;
+                tempHighestScore = playerWithHishestScore = tempLowestScore = playerWithLowestScore = 0;
                 questionDelay = questionTimer = points = counterTimer = ticksAnswerTimer = lastChanceTimer = delayFade = 0;
                 stopwatchQuestionTimer1 = stopwatchQuestionTimer2 = stopwatchQuestionTimer3 = 0;
                 power = 650;
+
+                // The trackers start past any score, so the Thief and Risky bonuses always find
+                // another player.
+                highestScore = int.MinValue;
+                lowestScore = int.MaxValue;
 
                 // Both cards sit at their resting offsets, the question's up left and the answers'
                 // down right.
