@@ -29,7 +29,8 @@ namespace AcademyTrivia.Tests
         public static string SaveFolder { get; private set; }
 
         /// <summary>
-        /// Runs a new game in the build output folder with an empty save folder, until the script ends.
+        /// Runs a new game in the build output folder with an empty save folder, until the script ends;
+        /// fails if the game ends first.
         /// </summary>
         public static void Play(Func<Game1, IEnumerable> script)
         {
@@ -39,10 +40,11 @@ namespace AcademyTrivia.Tests
             Directory.SetCurrentDirectory(AppContext.BaseDirectory);
 
             Exception failure;
+            GameDriver driver;
             using (Game1 game = new Game1())
             {
                 game.IsFixedTimeStep = false;
-                GameDriver driver = new GameDriver(game, script(game));
+                driver = new GameDriver(game, script(game));
                 game.Components.Add(driver);
                 game.Run();
                 failure = driver.failure;
@@ -51,6 +53,7 @@ namespace AcademyTrivia.Tests
             {
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
             }
+            Assert.True(driver.steps.Count == 0, "the game ended before its script");
         }
 
         public override void Update(GameTime gameTime)
