@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using Academy_Trivia;
 using Academy_Trivia.GameScreens;
 using Microsoft.Xna.Framework;
@@ -121,6 +123,40 @@ namespace AcademyTrivia.Tests
                 yield return Press(0, Buttons.Start);
             }
             yield return Until(() => ScreenManager.gameState == GameState.Menu, "the menu");
+        }
+
+        /// <summary>
+        /// Menu, player selection (the first pads ready with A, Start), a Normal game (past the trial
+        /// card in the trial), to the wheel.
+        /// </summary>
+        public static IEnumerable ToGame(int players)
+        {
+            yield return ToMenu();
+            yield return Press(0, Buttons.A);
+            yield return Until(() => PlayerSelection.reassigned, "player selection");
+            for (int pad = 0; pad < players; pad++)
+            {
+                yield return Press(pad, Buttons.A);
+            }
+            yield return Press(0, Buttons.Start);
+            yield return Until(() => GameSelection.reassigned, "game selection");
+            yield return Press(0, Buttons.A);
+            if (Guide.IsTrialMode)
+            {
+                yield return Press(0, Buttons.A);
+            }
+            yield return Until(() => ScreenManager.gameState == GameState.Play && !TransitionScreen.continueSreenWipe, "the wheel");
+        }
+
+        /// <summary>A private field of a screen the ScreenManager holds, for what the game keeps nowhere else.</summary>
+        public static object Private(Game1 game, string screen, string field)
+        {
+            object o = game.Components.OfType<ScreenManager>().Single();
+            foreach (string name in new[] { screen, field })
+            {
+                o = o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            }
+            return o;
         }
     }
 }

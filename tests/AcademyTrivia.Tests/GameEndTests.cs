@@ -1,7 +1,6 @@
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
 using Academy_Trivia;
 using Academy_Trivia.GameScreens;
@@ -70,7 +69,7 @@ namespace AcademyTrivia.Tests
                 yield return Until(() => ScreenManager.gameState == GameState.Final, "the final screen");
                 yield return Continue();
                 Assert.Equal(GameState.Menu, ScreenManager.gameState);
-                Assert.Equal("Player1 Player2", Field(game, "screen_FinalScreen", "firstName") + " " + Field(game, "screen_FinalScreen", "secondName"));
+                Assert.Equal("Player1 Player2", Private(game, "screen_FinalScreen", "firstName") + " " + Private(game, "screen_FinalScreen", "secondName"));
                 Assert.Equal("1 0 1 300 300", Stats("Player1"));
                 Assert.Equal("0 1 2 200 200", Stats("Player2"));
             }
@@ -169,20 +168,7 @@ namespace AcademyTrivia.Tests
         /// <summary>Menu, player selection of the first pads, a normal game, then sudden death with the given scores.</summary>
         static IEnumerable ToSuddenDeath(params int[] scores)
         {
-            yield return ToMenu();
-            yield return Press(0, Buttons.A);
-            for (int i = 0; i < scores.Length; i++)
-            {
-                yield return Press(i, Buttons.A);
-            }
-            yield return Press(0, Buttons.Start);
-            yield return Until(() => GameSelection.reassigned, "the game selection");
-            yield return Press(0, Buttons.A);
-            if (Guide.IsTrialMode)
-            {
-                yield return Press(0, Buttons.A);
-            }
-            yield return Until(() => ScreenManager.gameState == GameState.Play, "play");
+            yield return ToGame(scores.Length);
             // Shortcut: the rounds end at once (the game's own end-of-rounds check goes on), scores chosen.
             Game1.numberOfRounds = Game1.currentRound - 1;
             scores.CopyTo(Game1.playerScore, 0);
@@ -198,7 +184,7 @@ namespace AcademyTrivia.Tests
         /// <summary>The pad picks the answer that many places after the right one (0: the right one).</summary>
         static IEnumerable Pick(Game1 game, string screen, int pad, int wrong)
         {
-            int right = (int)Field(game, screen, "answerPos") - 1;
+            int right = (int)Private(game, screen, "answerPos") - 1;
             yield return Press(pad, new[] { Buttons.Y, Buttons.X, Buttons.B, Buttons.A }[(right + wrong) % 4]);
         }
 
@@ -224,13 +210,6 @@ namespace AcademyTrivia.Tests
             Assert.Equal(back, ScreenManager.gameState);
         }
 
-        /// <summary>A private field of a screen the ScreenManager holds.</summary>
-        static object Field(Game1 game, string screen, string name)
-        {
-            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            object owner = typeof(ScreenManager).GetField(screen, flags).GetValue(game.Components.OfType<ScreenManager>().Single());
-            return owner.GetType().GetField(name, flags).GetValue(owner);
-        }
 
         static string Stats(string player)
         {

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using Academy_Trivia;
 using Academy_Trivia.GameScreens;
 using Microsoft.Xna.Framework.GamerServices;
@@ -28,16 +27,6 @@ namespace AcademyTrivia.Tests
             Assert.Equal(screen, ScreenManager.gameState);
         }
 
-        /// <summary>A private field of a screen, for what the game keeps nowhere else.</summary>
-        internal static object Private(Game1 game, string screen, string field)
-        {
-            object o = game.Components.OfType<ScreenManager>().Single();
-            foreach (string name in new[] { screen, field })
-            {
-                o = o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-            }
-            return o;
-        }
 
         [Fact]
         public void Menu_moves_round_its_entries_opens_each_screen_and_Quit_ends_the_game()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using System.Xml;
 using Academy_Trivia;
 using Academy_Trivia.GameScreens;
@@ -26,9 +25,7 @@ namespace AcademyTrivia.Tests
         /// <summary>A field of the game's question screen.</summary>
         static T Field<T>(string name)
         {
-            const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
-            object screen = typeof(ScreenManager).GetField("screen_Answer", own).GetValue(game.Components.OfType<ScreenManager>().Single());
-            return (T)typeof(AnswerScreen).GetField(name, own).GetValue(screen);
+            return (T)Private(game, "screen_Answer", name);
         }
 
         /// <summary>A player's statistics counter for the current category, e.g. "Correctly".</summary>
@@ -38,22 +35,6 @@ namespace AcademyTrivia.Tests
             return int.Parse(data.GetElementsByTagName(char.ToUpper(cat[0]) + cat.Substring(1) + counter)[0].InnerText);
         }
 
-        /// <summary>Menu, player selection (the first pads ready with A, Start), a Normal game, to the wheel.</summary>
-        static IEnumerable ToWheel(int players)
-        {
-            yield return ToMenu();
-            yield return Press(0, Buttons.A);
-            yield return Until(() => PlayerSelection.reassigned, "player selection");
-            for (int pad = 0; pad < players; pad++)
-            {
-                yield return Press(pad, Buttons.A);
-            }
-            yield return Press(0, Buttons.Start);
-            yield return Until(() => GameSelection.reassigned, "game selection");
-            yield return Press(0, Buttons.A);
-            yield return Press(0, Buttons.A); // the trial card
-            yield return Until(() => In(GameState.Play) && !TransitionScreen.continueSreenWipe, "the wheel");
-        }
 
         /// <summary>The pad's player charges the wheel briefly and lets it spin until play leaves the wheel.</summary>
         static IEnumerable Spin(int pad)
@@ -117,7 +98,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable Wheel()
         {
-            yield return ToWheel(2);
+            yield return ToGame(2);
             yield return Press(1, Triggers);
             Assert.Equal(0f, GameScreen.wheelRotate);
             VirtualControllers.SetButtons(0, Triggers);
@@ -140,7 +121,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable Bonus()
         {
-            yield return ToWheel(2);
+            yield return ToGame(2);
             yield return Press(0, Triggers);
             yield return Until(() => !GameScreen.spinning && GameScreen.innerWheelRotate == 0, "the wheel to stop", 5000);
             GameScreen.innerWheelRotation = -2.5f * 0.39269987f; // the inner wheel rests on Double
@@ -164,7 +145,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable Pause()
         {
-            yield return ToWheel(2);
+            yield return ToGame(2);
             yield return Press(1, Buttons.Start);
             Assert.Equal(GameState.Pause, ScreenManager.gameState);
             yield return Press(1, Buttons.A);
@@ -191,7 +172,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable SignOut()
         {
-            yield return ToWheel(2);
+            yield return ToGame(2);
             VirtualControllers.Disconnect(1);
             yield return Until(() => GameScreen.loggedOut, "the logout card");
             yield return Press(0, Triggers);
@@ -215,7 +196,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable Rounds()
         {
-            yield return ToWheel(4);
+            yield return ToGame(4);
             GameScreen.currentPlayer = 2; // the third of four players' turn
             for (int pad = 2; pad < 4; pad++)
             {
@@ -237,7 +218,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable Question()
         {
-            yield return ToWheel(2);
+            yield return ToGame(2);
             yield return ToQuestion(0, "none");
             int[] asked = { Stat(Game1.gamer0Data, "Questions"), Stat(Game1.gamer1Data, "Questions") };
             int right = Stat(Game1.gamer0Data, "Correctly"), wrong = Stat(Game1.gamer1Data, "Incorrectly");
@@ -265,7 +246,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable OwnBonuses()
         {
-            yield return ToWheel(2);
+            yield return ToGame(2);
             yield return ToQuestion(0, "Double");
             yield return Answer(0, true);
             Assert.Equal(1000, Game1.playerScore[0]);
@@ -293,7 +274,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable MovedPoints()
         {
-            yield return ToWheel(3);
+            yield return ToGame(3);
             yield return ToQuestion(0, "Risky");
             yield return Answer(0, false);
             Assert.Equal(new[] { -200, 200, 0 }, Game1.playerScore.Take(3));
@@ -317,7 +298,7 @@ namespace AcademyTrivia.Tests
 
         static IEnumerable Pick()
         {
-            yield return ToWheel(2);
+            yield return ToGame(2);
             yield return ToQuestion(0, "none"); // the question is picked as it is first drawn, after this
             GameScreen.currentCat = "history";
             XmlNodeList used = Game1.historyCount.GetElementsByTagName("NumberOfTimesUsed");
