@@ -164,7 +164,7 @@ namespace Academy_Trivia
 
                         // Play resumes only if the profile now on that controller has the same
                         // gamertag as before. A different profile sends everyone to the menu.
-                        if (Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
+                        if (!Game1.gamer[loggedOutPlayer].IsDisposed && Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
                         {
                             loggedOut = false;
                         }

@@ -132,9 +132,15 @@ namespace AcademyTrivia.Tests
         public static IEnumerable ToGame(int players)
         {
             yield return ToMenu();
+            yield return MenuToGame(Enumerable.Range(0, players).ToArray());
+        }
+
+        /// <summary>From the menu, as ToGame, with the given pads ready.</summary>
+        public static IEnumerable MenuToGame(params int[] pads)
+        {
             yield return Press(0, Buttons.A);
             yield return Until(() => PlayerSelection.reassigned, "player selection");
-            for (int pad = 0; pad < players; pad++)
+            foreach (int pad in pads)
             {
                 yield return Press(pad, Buttons.A);
             }

@@ -188,6 +188,24 @@ namespace AcademyTrivia.Tests
         }
 
         [Fact]
+        public void A_player_who_left_is_not_replaced_by_another_controller_signing_in()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            Run(() => OtherSignsIn());
+        }
+
+        static IEnumerable OtherSignsIn()
+        {
+            yield return ToMenu();
+            VirtualControllers.Disconnect(1);
+            yield return MenuToGame(0, 2);
+            VirtualControllers.Disconnect(2);
+            yield return Until(() => GameScreen.loggedOut, "the logout card");
+            VirtualControllers.Reconnect(1);
+            yield return Until(() => In(GameState.Menu), "the menu", 100);
+        }
+
+        [Fact]
         public void The_countdown_leads_to_the_questions_then_the_standings_pass_the_turn_and_the_round_counts_up_after_the_last_player()
         {
             if (Isolated.Elsewhere(this)) return;

@@ -77,7 +77,7 @@ namespace Academy_Trivia.GameScreens
                     }
                     // Play resumes only if the same gamertag came back on the same controller;
                     // anyone else ends the game.
-                    if (Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
+                    if (!Game1.gamer[loggedOutPlayer].IsDisposed && Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
                     {
                         loggedOut = false;
                     }

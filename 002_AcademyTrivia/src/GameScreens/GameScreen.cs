@@ -160,7 +160,7 @@ namespace Academy_Trivia.GameScreens
 
                     //if the returning gamer has the gamertag and player index of the player who left, the loggedOut variable = false
                     //else, return to menu
-                    if ((Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber]) && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
+                    if (!Game1.gamer[loggedOutPlayer].IsDisposed && Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
                     {
                         loggedOut = false;
                     }

@@ -99,7 +99,7 @@ namespace Academy_Trivia.GameScreens
                     }
                     // The restored gamer must have the same gamertag and the same controller as
                     // before; otherwise the session falls back to the menu.
-                    if (Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == this.playerIndex)
+                    if (!Game1.gamer[loggedOutPlayer].IsDisposed && Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == this.playerIndex)
                     {
                         loggedOut = false;
                     }

@@ -139,7 +139,7 @@ namespace Academy_Trivia.GameScreens
                     }
                     // Play resumes only if the gamertag matches the seat's recorded name. A
                     // different profile on that controller sends everyone back to the menu.
-                    if (Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
+                    if (!Game1.gamer[loggedOutPlayer].IsDisposed && Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
                     {
                         loggedOut = false;
                     }

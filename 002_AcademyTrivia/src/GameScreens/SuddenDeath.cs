@@ -188,7 +188,7 @@ namespace Academy_Trivia.GameScreens
 
                     // Play resumes only if the same gamertag signed back in on the same pad.
                     // Anyone else sends the game to the menu.
-                    if (Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
+                    if (!Game1.gamer[loggedOutPlayer].IsDisposed && Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
                     {
                         loggedOut = false;
                     }

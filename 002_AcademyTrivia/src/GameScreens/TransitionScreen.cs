@@ -131,7 +131,7 @@ namespace Academy_Trivia.GameScreens
 					}
 					// Play resumes only if the same gamertag returns on the same controller. Any
 					// other profile sends everyone to the menu.
-					if (Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
+					if (!Game1.gamer[loggedOutPlayer].IsDisposed && Game1.gamer[loggedOutPlayer].Gamertag == Game1.playerName[playerNumber] && Game1.gamer[loggedOutPlayer].PlayerIndex == playerIndex)
 					{
 						loggedOut = false;
 					}
