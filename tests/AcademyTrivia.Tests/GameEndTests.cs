@@ -34,6 +34,24 @@ namespace AcademyTrivia.Tests
         }
 
         [Fact]
+        public void Sudden_death_an_answer_left_to_time_out_puts_the_player_out_and_counts_once_in_the_stats()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            Play(Script);
+            static IEnumerable Script(Game1 game)
+            {
+                yield return ToSuddenDeath(0, 0);
+                yield return NextQuestion();
+                string cat = char.ToUpper(GameScreen.currentCat[0]) + GameScreen.currentCat.Substring(1);
+                int Count(string counter) => int.Parse(Game1.gamer0Data.GetElementsByTagName(cat + counter)[0].InnerText);
+                int questions = Count("Questions"), incorrectly = Count("Incorrectly");
+                yield return Until(() => SuddenDeath.gamer0Invalid, "the time to run out");
+                yield return NextQuestion();
+                Assert.Equal((questions + 1, incorrectly + 1), (Count("Questions"), Count("Incorrectly")));
+            }
+        }
+
+        [Fact]
         public void Tie_breaker_two_tied_players_answer_until_one_leads_then_the_final_screen()
         {
             if (Isolated.Elsewhere(this)) return;

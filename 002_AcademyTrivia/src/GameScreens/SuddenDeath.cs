@@ -1733,10 +1733,10 @@ namespace Academy_Trivia.GameScreens
                     }
                     #endregion 
 
-                    // The upper bound is exclusive, so values 0 to 14 are drawn. Values 0-3 put
+                    // The upper bound is exclusive, so values 0 to 15 are drawn. Values 0-3 put
                     // the correct answer in position 1, 4-7 in position 2, 8-11 in position 3 and
-                    // 12-14 in position 4.
-                    answersRandom = random.Next(0, 15);
+                    // 12-15 in position 4.
+                    answersRandom = random.Next(0, 16);
 
                     GameScreen.go = false;
                     counterTimer = 0;
@@ -2424,7 +2424,6 @@ namespace Academy_Trivia.GameScreens
                                             {
                                                 points = 0;
                                                 playerScore = 0;
-                                                calcScore = true;
                                             }
                                             else
                                             {
