@@ -69,6 +69,27 @@ namespace AcademyTrivia.Tests
         }
 
         [Fact]
+        public void Profile_whose_file_is_missing_goes_back_to_the_list_and_one_whose_file_is_broken_shows_the_error_then_the_intro()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            GameDriver.Play(MissingScript);
+        }
+
+        static IEnumerable MissingScript(Game1 game)
+        {
+            yield return Register();
+            string file = Path.Combine(SaveFolder, "Player1.xml");
+            File.Delete(file);
+            yield return PressTo(GameState.Profiles, Buttons.DPadDown, Buttons.DPadDown, Buttons.DPadDown, Buttons.A, Buttons.A);
+            Assert.False((bool)Private(game, "screen_Stats", "deviceError"));
+            Assert.Single((IList)Private(game, "screen_Profiles", "profilesList"));
+
+            File.WriteAllText(file, Template("Player1").Replace("<TotalWins>0", "<TotalWins>many"));
+            yield return PressTo(GameState.Stats, Buttons.A);
+            yield return Until(() => ScreenManager.gameState == GameState.Intro, "the error to pass", 400);
+        }
+
+        [Fact]
         public void Stats_B_cancels_X_then_A_resets_to_the_template_keeping_the_name_Y_then_A_deletes_the_profile()
         {
             if (Isolated.Elsewhere(this)) return;
@@ -81,8 +102,14 @@ namespace AcademyTrivia.Tests
             yield return PressTo(GameState.Stats, Buttons.DPadDown, Buttons.DPadDown, Buttons.DPadDown, Buttons.A, Buttons.A);
             // B closes a confirmation without leaving; one left open would act on the next A too.
             yield return PressTo(GameState.Stats, Buttons.Y, Buttons.B);
-            yield return Keys(Buttons.X, Buttons.A);
+            // B no longer cancels once A has started the save indicator.
+            yield return Keys(Buttons.X, Buttons.A, Buttons.B);
             yield return Until(() => Saved("Player1.xml").DocumentElement.OuterXml == Template("Player1"), "the reset");
+            // Y does not open a second confirmation beside X's, so A only resets.
+            yield return Keys(Buttons.X, Buttons.Y, Buttons.A);
+            yield return Frames(40);
+            Assert.Equal(GameState.Stats, ScreenManager.gameState);
+            Assert.Contains("Player1", Names());
 
             yield return Keys(Buttons.X, Buttons.B, Buttons.Y, Buttons.A);
             yield return Until(() => ScreenManager.gameState == GameState.Profiles, "the delete");

@@ -55,19 +55,20 @@ namespace Academy_Trivia.GameScreens
                 Profiles.doOnce = true;
                 ScreenManager.gameState = GameState.Profiles;
             }
-            // X and Y only open the confirmation overlays. Nothing changes on storage until A is
-            // pressed and the save indicator has run.
-            if (ScreenManager.gamepad[Game1.controllingPlayer].XButton)
+            // X and Y only open the confirmation overlays, one at a time, and B closes it until A
+            // is pressed. Nothing changes on storage until A is pressed and the save indicator has
+            // run.
+            if (ScreenManager.gamepad[Game1.controllingPlayer].XButton && !doDelete)
             {
                 doReset = true;
             }
-            if (ScreenManager.gamepad[Game1.controllingPlayer].YButton)
+            if (ScreenManager.gamepad[Game1.controllingPlayer].YButton && !doReset)
             {
                 doDelete = true;
             }
             if (doReset)
             {
-                if (ScreenManager.gamepad[Game1.controllingPlayer].BButton)
+                if (ScreenManager.gamepad[Game1.controllingPlayer].BButton && !goAutoSave)
                 {
                     doReset = false;
                 }
@@ -80,7 +81,7 @@ namespace Academy_Trivia.GameScreens
             }
             if (doDelete)
             {
-                if (ScreenManager.gamepad[Game1.controllingPlayer].BButton)
+                if (ScreenManager.gamepad[Game1.controllingPlayer].BButton && !goAutoSave)
                 {
                     doDelete = false;
                 }
@@ -109,20 +110,21 @@ namespace Academy_Trivia.GameScreens
                             containerOpen = true;
                         }
 
-                        // With no profile file, the state switches back to Profiles. The previous
-                        // contents of the shared document are left as they are.
+                        // With no profile file, the state switches back to the rebuilt Profiles
+                        // list and nothing is read.
                         if (!File.Exists(Profiles.filename))
                         {
+                            Profiles.doOnce = true;
                             ScreenManager.gameState = GameState.Profiles;
                         }
                         else
                         {
                             profile.Load(Profiles.filename);
-                        }
 
-                        // Any missing tag or non-numeric value in the profile throws here. The
-                        // catch below turns that into the device-error overlay.
-                        currentProfile = new LoadProfile();
+                            // Any missing tag or non-numeric value in the profile throws here. The
+                            // catch below turns that into the device-error overlay.
+                            currentProfile = new LoadProfile();
+                        }
 
                         // Disposing the container is what commits storage access. containerOpen
                         // must follow it, or the next open would be skipped.
@@ -140,6 +142,11 @@ namespace Academy_Trivia.GameScreens
                 }
                 catch (Exception)
                 {
+                    if (containerOpen)
+                    {
+                        Game1.gameSettings.gameContainer.Dispose();
+                        containerOpen = false;
+                    }
                     deviceError = true;
                     doOnce = false;
                 }
@@ -302,8 +309,8 @@ namespace Academy_Trivia.GameScreens
             spriteBatch.Draw(Game1.gameBackgroundStats, new Vector2(0, 0), Color.White);
 
             // currentProfile is built only when a load finishes, so the stats are skipped while a
-            // reload is pending.
-            if (!doOnce)
+            // reload is pending or after a failed one.
+            if (!doOnce && !deviceError)
             {
                 spriteBatch.DrawString(ScreenManager.spriteFontBigger, currentProfile.userName,
                     new Vector2(250, 60), Color.Black);
@@ -767,6 +774,11 @@ namespace Academy_Trivia.GameScreens
             }
             catch (Exception)
             {
+                if (containerOpen)
+                {
+                    Game1.gameSettings.gameContainer.Dispose();
+                    containerOpen = false;
+                }
                 deviceError = true;
             }
 
@@ -806,8 +818,7 @@ namespace Academy_Trivia.GameScreens
                     // File.Delete does not throw when the file is already gone, so a profile with
                     // no file still finishes deleting.
                     File.Delete(profileToModifyFilename);
-                    // Dispose also runs after the delete; an exception before it leaves
-                    // containerOpen true, so the next call reuses the open container.
+                    // Dispose also runs after the delete; on an exception the catch disposes it.
                     Game1.gameSettings.gameContainer.Dispose();
                     containerOpen = false;
                 }
@@ -818,6 +829,11 @@ namespace Academy_Trivia.GameScreens
             }
             catch (Exception)
             {
+                if (containerOpen)
+                {
+                    Game1.gameSettings.gameContainer.Dispose();
+                    containerOpen = false;
+                }
                 deviceError = true;
             }
         }
