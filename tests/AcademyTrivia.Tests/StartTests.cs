@@ -2,6 +2,7 @@ using System.Collections;
 using System.IO;
 using Academy_Trivia;
 using Academy_Trivia.GameScreens;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 namespace AcademyTrivia.Tests
@@ -23,6 +24,26 @@ namespace AcademyTrivia.Tests
             {
                 Assert.True(File.Exists(Path.Combine(GameDriver.SaveFolder, file)), file);
             }
+        }
+
+        [Fact]
+        public void A_settings_file_that_cannot_be_read_shows_the_error_card_and_closes_the_save_folder()
+        {
+            if (Isolated.Elsewhere(this)) return;
+            GameDriver.Play(game => BrokenScript());
+        }
+
+        static IEnumerable BrokenScript()
+        {
+            Directory.CreateDirectory(GameDriver.SaveFolder);
+            File.WriteAllText(Path.Combine(GameDriver.SaveFolder, "setting.xml"), "<Settings><GameReset>maybe</GameReset><Tutorial>true</Tutorial></Settings>");
+            yield return GameDriver.Until(() => IntroScreen.intro, "the intro");
+            for (int i = 0; i < 50 && !IntroScreen.deviceError; i++)
+            {
+                yield return GameDriver.Press(0, Buttons.Start);
+            }
+            Assert.True(IntroScreen.deviceError);
+            Assert.False(IntroScreen.containerOpen);
         }
     }
 }

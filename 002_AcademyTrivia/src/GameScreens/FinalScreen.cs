@@ -268,6 +268,11 @@ namespace Academy_Trivia.GameScreens
                     }
                     catch (Exception e)
                     {
+                        if (containerOpen)
+                        {
+                            Game1.gameSettings.gameContainer.Dispose();
+                            containerOpen = false;
+                        }
                         deviceError = true;
                     }
                 }

@@ -295,8 +295,7 @@ namespace Academy_Trivia.GameScreens
                     if (IntroScreen.device.IsConnected && !deviceError)
                     {
                         Game1.gameData.gameDevice = IntroScreen.device;
-                        // Guards against opening a second container if an earlier pass threw
-                        // before Dispose.
+                        // Guards against opening a second container while one is open.
                         if(!containerOpen)
                         Game1.gameData.gameContainer = IntroScreen.device.OpenContainer(Game1.gameData.gameName);
                         containerOpen = true;
@@ -430,6 +429,11 @@ namespace Academy_Trivia.GameScreens
                 }
                 catch (Exception)
                 {
+                    if (containerOpen)
+                    {
+                        Game1.gameData.gameContainer.Dispose();
+                        containerOpen = false;
+                    }
                     deviceError = true;
                 }
 

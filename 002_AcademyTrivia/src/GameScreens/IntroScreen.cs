@@ -427,7 +427,7 @@ namespace Academy_Trivia.GameScreens
                         Game1.gameSettings.gameDevice = device;
 
                         // containerOpen stops a second OpenContainer call while one is open. It is
-                        // cleared only after the container is disposed at the end.
+                        // cleared whenever the container is disposed.
                         if (!containerOpen)
                         {
                             Game1.gameSettings.gameContainer = device.OpenContainer(Game1.gameSettings.gameName);
@@ -708,9 +708,8 @@ namespace Academy_Trivia.GameScreens
                             }
                         }
 
-                        // The container is disposed after every load. If an exception skips this,
-                        // containerOpen stays true, and a retry reuses the stale container instead
-                        // of opening a new one.
+                        // The container is disposed after every load, and by the catch below if an
+                        // exception skips this, so a retry opens a new one.
                         Game1.gameSettings.gameContainer.Dispose();
                         containerOpen = false;
                     }
@@ -722,6 +721,11 @@ namespace Academy_Trivia.GameScreens
                 }
                 catch (Exception ex)
                 {
+                    if (containerOpen)
+                    {
+                        Game1.gameSettings.gameContainer.Dispose();
+                        containerOpen = false;
+                    }
                     // Any failure, including a disconnected device, routes to the error card.
                     // Clearing guideRequested lets A retry.
                     deviceError = true;

@@ -174,8 +174,8 @@ namespace Academy_Trivia.GameScreens
                         // frame.
                         if (IntroScreen.device.IsConnected && deviceError == false)
                         {
-                            // containerOpen keeps a second container from being opened if an
-                            // earlier attempt failed before disposing it.
+                            // containerOpen keeps a second container from being opened while one
+                            // is open.
                             if (containerOpen == false)
                             {
                                 Academy_Trivia.Game1.gameSettings.gameContainer
@@ -202,12 +202,19 @@ namespace Academy_Trivia.GameScreens
                         {
                             deviceError = true;
                             save = false;
+                            delay = 0;
                         }
                     }
                     catch (Exception)
                     {
+                        if (containerOpen)
+                        {
+                            Academy_Trivia.Game1.gameSettings.gameContainer.Dispose();
+                            containerOpen = false;
+                        }
                         deviceError = true;
                         save = false;
+                        delay = 0;
                     }
                 }
                 else

@@ -1536,6 +1536,11 @@ namespace Academy_Trivia.GameScreens
                     }
                     catch (Exception)
                     {
+                        if (IntroScreen.containerOpen)
+                        {
+                            Game1.gameSettings.gameContainer.Dispose();
+                            IntroScreen.containerOpen = false;
+                        }
                         deviceError = true;
                     }
 

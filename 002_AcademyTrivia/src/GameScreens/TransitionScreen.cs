@@ -161,7 +161,7 @@ namespace Academy_Trivia.GameScreens
 				PauseScreen.controllingPlayer = 2;
 				ScreenManager.gameState = GameState.Pause;
 			}
-			if (ScreenManager.gamepad[3].PauseOrQuit && !loggedOut && !Guide.IsVisible)
+			else if (ScreenManager.gamepad[3].PauseOrQuit && !loggedOut && !Guide.IsVisible)
 			{
 				PauseScreen.returnTo = "transition";
 				PauseScreen.controllingPlayer = 3;
