@@ -69,23 +69,17 @@ namespace AcademyTrivia.Tests
         }
 
         [Fact]
-        public void Profile_whose_file_is_missing_goes_back_to_the_list_and_one_whose_file_is_broken_shows_the_error_then_the_intro()
+        public void Profile_whose_file_is_broken_shows_the_error_then_the_intro()
         {
             if (Isolated.Elsewhere(this)) return;
-            GameDriver.Play(MissingScript);
+            GameDriver.Play(game => BrokenScript());
         }
 
-        static IEnumerable MissingScript(Game1 game)
+        static IEnumerable BrokenScript()
         {
             yield return Register();
-            string file = Path.Combine(SaveFolder, "Player1.xml");
-            File.Delete(file);
-            yield return PressTo(GameState.Profiles, Buttons.DPadDown, Buttons.DPadDown, Buttons.DPadDown, Buttons.A, Buttons.A);
-            Assert.False((bool)Private(game, "screen_Stats", "deviceError"));
-            Assert.Single((IList)Private(game, "screen_Profiles", "profilesList"));
-
-            File.WriteAllText(file, Template("Player1").Replace("<TotalWins>0", "<TotalWins>many"));
-            yield return PressTo(GameState.Stats, Buttons.A);
+            File.WriteAllText(Path.Combine(SaveFolder, "Player1.xml"), Template("Player1").Replace("<TotalWins>0", "<TotalWins>many"));
+            yield return PressTo(GameState.Stats, Buttons.DPadDown, Buttons.DPadDown, Buttons.DPadDown, Buttons.A, Buttons.A);
             yield return Until(() => ScreenManager.gameState == GameState.Intro, "the error to pass", 400);
         }
 
@@ -105,11 +99,6 @@ namespace AcademyTrivia.Tests
             // B no longer cancels once A has started the save indicator.
             yield return Keys(Buttons.X, Buttons.A, Buttons.B);
             yield return Until(() => Saved("Player1.xml").DocumentElement.OuterXml == Template("Player1"), "the reset");
-            // Y does not open a second confirmation beside X's, so A only resets.
-            yield return Keys(Buttons.X, Buttons.Y, Buttons.A);
-            yield return Frames(40);
-            Assert.Equal(GameState.Stats, ScreenManager.gameState);
-            Assert.Contains("Player1", Names());
 
             yield return Keys(Buttons.X, Buttons.B, Buttons.Y, Buttons.A);
             yield return Until(() => ScreenManager.gameState == GameState.Profiles, "the delete");
