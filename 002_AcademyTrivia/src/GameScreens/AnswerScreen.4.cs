@@ -79,6 +79,7 @@ namespace Academy_Trivia.GameScreens
                         if (IntroScreen.containerOpen == false)
                         {
                             Game1.gameSettings.gameContainer = IntroScreen.device.OpenContainer(Game1.gameSettings.gameName);
+                            IntroScreen.containerOpen = true;
                         }
                         countDoc.Save(System.IO.Path.Combine(IntroScreen.devicePath, GameScreen.currentCat + "-count.xml"));
                         Game1.gameSettings.gameContainer.Dispose();
@@ -91,6 +92,11 @@ namespace Academy_Trivia.GameScreens
                 }
                 catch (Exception)
                 {
+                    if (IntroScreen.containerOpen)
+                    {
+                        Game1.gameSettings.gameContainer.Dispose();
+                        IntroScreen.containerOpen = false;
+                    }
                     deviceError = true;
                 }
 
