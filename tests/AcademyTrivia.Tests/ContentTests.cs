@@ -47,7 +47,7 @@ namespace AcademyTrivia.Tests
         static IEnumerable Questions()
         {
             yield return null;
-            string[] files = Directory.GetFiles(Path.Combine(RepositoryRoot(), "002_AcademyTrivia", "Content", "XML"), "*.xml");
+            string[] files = Directory.GetFiles(Path.Combine(RepositoryRoot(), "AcademyTrivia", "Content", "XML"), "*.xml");
             Assert.Equal(8, files.Length);
             foreach (string file in files)
             {
