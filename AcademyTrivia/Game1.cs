@@ -180,7 +180,7 @@ namespace Academy_Trivia
         public static Vector2 continuePos;
         public static Vector2 copyrightPos;
         public static Vector2 categoryPos;
-        public static Vector2 catergoyPosTrans;
+        public static Vector2 categoryPosTrans;
         public static Vector2 roundsPos;
         public static Vector2 circlePos;
         public static Vector2 questionPos;
@@ -469,7 +469,7 @@ namespace Academy_Trivia
             categoryPos      = new Vector2(150, 80);
             powerbarPos      = new Vector2(150, 435);
             // At 1280x720 this gives (505.6, 76): 5% of the height plus a fixed 40-pixel drop.
-            catergoyPosTrans = new Vector2(graphics.GraphicsDevice.Viewport.Width * 0.395f, graphics.GraphicsDevice.Viewport.Height * 0.05f + 40);
+            categoryPosTrans = new Vector2(graphics.GraphicsDevice.Viewport.Width * 0.395f, graphics.GraphicsDevice.Viewport.Height * 0.05f + 40);
             billboardPos     = new Vector2(graphics.GraphicsDevice.Viewport.Width * 0.34f, graphics.GraphicsDevice.Viewport.Height * 0.245f);
             continuePos      = new Vector2(graphics.GraphicsDevice.Viewport.Width * 0.425f, graphics.GraphicsDevice.Viewport.Height * 0.7f);
             copyrightPos     = new Vector2(graphics.GraphicsDevice.Viewport.Width * 0.335f, graphics.GraphicsDevice.Viewport.Height * 0.92f);

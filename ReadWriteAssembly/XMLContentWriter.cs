@@ -44,7 +44,7 @@ namespace ReadWriteAssembly
     }
 
     [ContentTypeWriter]
-    public class XMLWriter2 : ContentTypeWriter<SettingsData>
+    public class SettingsDataWriter : ContentTypeWriter<SettingsData>
     {
       
         /// <summary>
@@ -66,7 +66,7 @@ namespace ReadWriteAssembly
 
 
     [ContentTypeWriter]
-    public class XMLWriter3 : ContentTypeWriter<GamerData>
+    public class GamerDataWriter : ContentTypeWriter<GamerData>
     {
         /// <summary>
         /// The user name comes first, then eight categories in the same question, correct,
@@ -129,7 +129,7 @@ namespace ReadWriteAssembly
     }
 
     [ContentTypeWriter]
-    public class XMLWriter4 : ContentTypeWriter<Profile>
+    public class ProfileWriter : ContentTypeWriter<Profile>
     {
         /// <summary>
         /// A profile holds only the user name, so the reader for this type must read a single

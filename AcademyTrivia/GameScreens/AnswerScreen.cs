@@ -43,9 +43,9 @@ namespace Academy_Trivia.GameScreens
         int length;
 
 
-        float heightOffest = 0;                 // offset value used to reset and offset the answer card position when needed
+        float heightOffset = 0;                 // offset value used to reset and offset the answer card position when needed
 
-        float widthOffest = 0;                  // offset value used to reset and offset the answer card position when needed
+        float widthOffset = 0;                  // offset value used to reset and offset the answer card position when needed
 
         /// <summary>
         /// These four lists are null until they are created, so adding to them or reading them
@@ -133,7 +133,7 @@ namespace Academy_Trivia.GameScreens
         XmlNodeList NumberOfTimesUsed;
         int count;
 
-        #region declearVariables
+        #region declareVariables
             
             // Used all so calculations can be broken down, to make the code easier to read and follow.
         
@@ -187,7 +187,7 @@ namespace Academy_Trivia.GameScreens
         /// </summary>
         int tempHighestScore = 0;
         int highestScore = 0;
-        int playerWithHishestScore = 0;
+        int playerWithHighestScore = 0;
         int tempLowestScore = 0;
         int lowestScore = 0;
         int playerWithLowestScore = 0;
@@ -218,7 +218,7 @@ namespace Academy_Trivia.GameScreens
         bool deviceError = false;
 
         bool delayAfterIncorrect = false;
-        int delayCounterAfterIncorrent = 0;
+        int delayCounterAfterIncorrect = 0;
         
 
 

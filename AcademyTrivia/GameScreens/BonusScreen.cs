@@ -18,7 +18,7 @@ namespace Academy_Trivia.GameScreens
         int playerNumber;
 
         public static bool goExitScreenWipe;
-        public static bool doneExiteScreenWipe;
+        public static bool doneExitScreenWipe;
 
         int counter;
         int offset;
@@ -117,21 +117,21 @@ namespace Academy_Trivia.GameScreens
 
             // Only the current player's A button moves on, and not while the entry wipe from
             // TransitionScreen is still running.
-            if (ScreenManager.gamepad[GameScreen.currentPlayer].AButton && !loggedOut && !Guide.IsVisible && !TransitionScreen.continueSreenWipe)
+            if (ScreenManager.gamepad[GameScreen.currentPlayer].AButton && !loggedOut && !Guide.IsVisible && !TransitionScreen.continueScreenWipe)
             {
-                doneExiteScreenWipe = true;
+                doneExitScreenWipe = true;
             }
 
             // TransitionScreen's sound and wipe flags are cleared before switching to it so its
             // countdown and wipe start over.
-            if (doneExiteScreenWipe)
+            if (doneExitScreenWipe)
             {
                 offset = 0;
                 TransitionScreen.playedSound1 = false;
                 TransitionScreen.playedSound2 = false;
                 TransitionScreen.playedSound3 = false;
                 TransitionScreen.playedSoundGo = false;
-                TransitionScreen.continueSreenWipe = false;
+                TransitionScreen.continueScreenWipe = false;
                 TransitionScreen.doneExitScreenWipe = false;
                 TransitionScreen.goExitScreenWipe = false;
                 ScreenManager.gameState = GameState.Transition;
@@ -225,7 +225,7 @@ namespace Academy_Trivia.GameScreens
             // Entry wipe: the three bars move 20 pixels a frame off screen in alternating
             // directions; when bar3 reaches 1280 all three are put back at their start positions
             // for the next wipe.
-            if (TransitionScreen.continueSreenWipe)
+            if (TransitionScreen.continueScreenWipe)
             {
                 if (GameScreen.bar1.X < 1280)
                 {
@@ -244,14 +244,14 @@ namespace Academy_Trivia.GameScreens
                     GameScreen.bar1 = new Vector2(-1280, 0);
                     GameScreen.bar2 = new Vector2(1280, 240);
                     GameScreen.bar3 = new Vector2(-1280, 480);
-                    TransitionScreen.continueSreenWipe = false;
+                    TransitionScreen.continueScreenWipe = false;
                 }
 
                 spriteBatch.Draw(Game1.lightBlueHorBar, GameScreen.bar1,  Color.White);
                 spriteBatch.Draw(Game1.darkBlueHorBar, GameScreen.bar2,  Color.White);
                 spriteBatch.Draw(Game1.lightBlueHorBar, GameScreen.bar3,  Color.White);
             }
-            // Exit wipe: the bars slide in toward X = 0, and doneExiteScreenWipe is set once bar3
+            // Exit wipe: the bars slide in toward X = 0, and doneExitScreenWipe is set once bar3
             // reaches it.
             if (goExitScreenWipe)
             {
@@ -269,7 +269,7 @@ namespace Academy_Trivia.GameScreens
                 }
                 else
                 {
-                    doneExiteScreenWipe = true;
+                    doneExitScreenWipe = true;
                 }
 
                 spriteBatch.Draw(Game1.lightBlueHorBar, GameScreen.bar1,  Color.White);

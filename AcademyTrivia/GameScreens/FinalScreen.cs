@@ -45,8 +45,8 @@ namespace Academy_Trivia.GameScreens
         /// is 51 frames from invisible to fully shown.
         /// </summary>
         static int textAlpha1 = 0, textAlpha2 = 0, textAlpha3 = 0, textAlpha4 = 0, textAlphaPlaces = 0;
-        Color textColor1 = new Color(255, 255, 255, (int)(byte)textAlpha1), textColor2 = new Color(255, 255, 255, (int)(byte)textAlpha2),
-            textColor3 = new Color(255, 255, 255, (int)(byte)textAlpha3), textColor4 = new Color(255, 255, 255, (int)(byte)textAlpha4), textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
+        Color textColor1 = new Color(255, 255, 255, textAlpha1), textColor2 = new Color(255, 255, 255, textAlpha2),
+            textColor3 = new Color(255, 255, 255, textAlpha3), textColor4 = new Color(255, 255, 255, textAlpha4), textColorPlaces = new Color(0, 0, 0, textAlphaPlaces);
         //Update
         public void Update(GameTime gameTime)
         {
@@ -341,13 +341,13 @@ namespace Academy_Trivia.GameScreens
             Game1.spriteBatchIntro.Draw(Game1.finalCard, new Vector2(600, 450), Color.White);
             Game1.spriteBatchIntro.Draw(Game1.finalLine, new Vector2(900, 50), Color.White);
             //Text Fade
-            if (textAlphaPlaces < 255 && toggleFade == false && TransitionScreen.continueSreenWipe == false) { textAlphaPlaces += 5; }
+            if (textAlphaPlaces < 255 && toggleFade == false && TransitionScreen.continueScreenWipe == false) { textAlphaPlaces += 5; }
             else { toggleFade = true;}
             // The placing label pulses. Its alpha rises to 255, then falls to 0, then repeats, 5 a
             // frame, and it holds still while the wipe runs.
-            if (toggleFade == true) { if (textAlphaPlaces > 0 && TransitionScreen.continueSreenWipe == false) { textAlphaPlaces -= 5; } else { toggleFade = false; } }
+            if (toggleFade == true) { if (textAlphaPlaces > 0 && TransitionScreen.continueScreenWipe == false) { textAlphaPlaces -= 5; } else { toggleFade = false; } }
             //Smootth Winner
-            if (timer <= 200 && TransitionScreen.continueSreenWipe == false) { timer += 1; }
+            if (timer <= 200 && TransitionScreen.continueScreenWipe == false) { timer += 1; }
             // For the first 200 frames the intro text shows, with one more dot every 50 frames.
             // timer2 is held at 0 so the reveals cannot start.
             if (timer < 200)
@@ -388,14 +388,14 @@ namespace Academy_Trivia.GameScreens
                     // visible.
                     if (timer2 < 300)
                     {
-                        textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
+                        textColorPlaces = new Color(0, 0, 0, textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final4, new Vector2(0, 0), Color.White);
                         Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "4th Place!", new Vector2(690, 530), textColorPlaces);
                     }
                     if (textAlpha4 < 255)
                     {
                         textAlpha4 += 5;
-                        textColor4 = new Color(255, 255, 255, (int)(byte)textAlpha4);
+                        textColor4 = new Color(255, 255, 255, textAlpha4);
                     }
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont, fourthName, new Vector2(578, 370), textColor4);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont, fourthPoints, new Vector2(959, 370), textColor4);
@@ -409,14 +409,14 @@ namespace Academy_Trivia.GameScreens
                 {
                     if (timer2 < 600)
                     {
-                        textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
+                        textColorPlaces = new Color(0, 0, 0, textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final3, new Vector2(0, 0), Color.White);
                         Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "3rd Place!", new Vector2(690, 530), textColorPlaces);
                     }
                     if (textAlpha3 < 255)
                     {
                         textAlpha3 += 5;
-                        textColor3 = new Color(255, 255, 255, (int)(byte)textAlpha3);
+                        textColor3 = new Color(255, 255, 255, textAlpha3);
                     }
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont28, thirdName, new Vector2(471,271), textColor3);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont28, thirdPoints, new Vector2(960, 271), textColor3);
@@ -428,14 +428,14 @@ namespace Academy_Trivia.GameScreens
                 {
                     if (timer2 < 900)
                     {
-                        textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
+                        textColorPlaces = new Color(0, 0, 0, textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final2, new Vector2(0, 0), Color.White);
                         Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "2nd Place!", new Vector2(690, 530), textColorPlaces);
                     }
                     if (textAlpha2 < 255)
                     {
                         textAlpha2 += 5;
-                        textColor2 = new Color(255, 255, 255, (int)(byte)textAlpha2);
+                        textColor2 = new Color(255, 255, 255, textAlpha2);
                     }
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont37,secondName, new Vector2(364, 171), textColor2);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont37, secondPoints, new Vector2(960,171), textColor2);
@@ -447,13 +447,13 @@ namespace Academy_Trivia.GameScreens
                 {
                     // First place has no end to its window, so its banner stays up until the
                     // screen changes.
-                    textColorPlaces = new Color(0, 0, 0, (int)(byte)textAlphaPlaces);
+                    textColorPlaces = new Color(0, 0, 0, textAlphaPlaces);
                     Game1.spriteBatchIntro.Draw(Game1.final1, new Vector2(0, 0), Color.White);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "1st Place!", new Vector2(690, 530), textColorPlaces);
                     if (textAlpha1 < 255)
                     {
                         textAlpha1 += 5;
-                        textColor1 = new Color(255, 255, 255, (int)(byte)textAlpha1);
+                        textColor1 = new Color(255, 255, 255, textAlpha1);
                     }
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, firstName, new Vector2(250, 79), textColor1);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, firstPoints, new Vector2(960,79), textColor1);
@@ -475,14 +475,14 @@ namespace Academy_Trivia.GameScreens
                 if (timer3 > 20 && saved == false) { saveStats = true; }
             }
             //Continue Screen Wipe
-            if (TransitionScreen.continueSreenWipe)
+            if (TransitionScreen.continueScreenWipe)
             {
                 // The bars move 20 pixels a frame. When the third bar passes 1280, all three go
                 // back to their start positions and the wipe ends.
                 if (GameScreen.bar1.X < 1280) { GameScreen.bar1 += new Vector2(20, 0); }
                 if (GameScreen.bar2.X > -1280) { GameScreen.bar2 += new Vector2(-20, 0); }
                 if (GameScreen.bar3.X < 1280) { GameScreen.bar3 += new Vector2(20, 0); }
-                else { GameScreen.bar1 = new Vector2(-1280, 0); GameScreen.bar2 = new Vector2(1280, 240); GameScreen.bar3 = new Vector2(-1280, 480); TransitionScreen.continueSreenWipe = false; }
+                else { GameScreen.bar1 = new Vector2(-1280, 0); GameScreen.bar2 = new Vector2(1280, 240); GameScreen.bar3 = new Vector2(-1280, 480); TransitionScreen.continueScreenWipe = false; }
 
                 // The wipe bars use the passed-in spriteBatch, not spriteBatchIntro, which is
                 // drawn into over the whole method.

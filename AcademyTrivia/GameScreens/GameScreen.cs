@@ -45,18 +45,18 @@ namespace Academy_Trivia.GameScreens
         static int red2Alpha = 100;
         static int red3Alpha = 100;
         static int red4Alpha = 100;
-        Color green1Color = new Color(255, 255, 255, (int)(byte)green1Alpha);
-        Color green2Color = new Color(255, 255, 255, (int)(byte)green2Alpha);
-        Color green3Color = new Color(255, 255, 255, (int)(byte)green3Alpha);
-        Color green4Color = new Color(255, 255, 255, (int)(byte)green4Alpha);
-        Color yellow1Color = new Color(255, 255, 255, (int)(byte)yellow1Alpha);
-        Color yellow2Color = new Color(255, 255, 255, (int)(byte)yellow2Alpha);
-        Color yellow3Color = new Color(255, 255, 255, (int)(byte)yellow3Alpha);
-        Color yellow4Color = new Color(255, 255, 255, (int)(byte)yellow4Alpha);
-        Color red1Color = new Color(255, 255, 255, (int)(byte)red1Alpha);
-        Color red2Color = new Color(255, 255, 255, (int)(byte)red2Alpha);
-        Color red3Color = new Color(255, 255, 255, (int)(byte)red3Alpha);
-        Color red4Color = new Color(255, 255, 255, (int)(byte)red4Alpha);
+        Color green1Color = new Color(255, 255, 255, green1Alpha);
+        Color green2Color = new Color(255, 255, 255, green2Alpha);
+        Color green3Color = new Color(255, 255, 255, green3Alpha);
+        Color green4Color = new Color(255, 255, 255, green4Alpha);
+        Color yellow1Color = new Color(255, 255, 255, yellow1Alpha);
+        Color yellow2Color = new Color(255, 255, 255, yellow2Alpha);
+        Color yellow3Color = new Color(255, 255, 255, yellow3Alpha);
+        Color yellow4Color = new Color(255, 255, 255, yellow4Alpha);
+        Color red1Color = new Color(255, 255, 255, red1Alpha);
+        Color red2Color = new Color(255, 255, 255, red2Alpha);
+        Color red3Color = new Color(255, 255, 255, red3Alpha);
+        Color red4Color = new Color(255, 255, 255, red4Alpha);
 
         //wheel sound stuff
         public static bool newSpin;
@@ -219,7 +219,7 @@ namespace Academy_Trivia.GameScreens
                     singlePlayer = true;
                 }
 
-                if (singlePlayer == true && singleConfirmed == false && !TransitionScreen.continueSreenWipe)
+                if (singlePlayer == true && singleConfirmed == false && !TransitionScreen.continueScreenWipe)
                 {
                     for (int i = 0; i < 4; i++)
                     {
@@ -239,7 +239,7 @@ namespace Academy_Trivia.GameScreens
             
             // This block also waits for the incoming wipe to finish, so charging cannot begin
             // under the sliding bars.
-            if (!loggedOut && !Guide.IsVisible && !TransitionScreen.continueSreenWipe)
+            if (!loggedOut && !Guide.IsVisible && !TransitionScreen.continueScreenWipe)
             {
                 /*Screen doing weird shit*/
                 if (gameTime.IsRunningSlowly)
@@ -511,8 +511,8 @@ namespace Academy_Trivia.GameScreens
                         GameScreen.goScreenWipe = false;
                         GameScreen.doneScreenWipe = false;
                         BonusScreen.playedSound = false;
-                        TransitionScreen.continueSreenWipe = true;
-                        BonusScreen.doneExiteScreenWipe = false;
+                        TransitionScreen.continueScreenWipe = true;
+                        BonusScreen.doneExitScreenWipe = false;
                         BonusScreen.goExitScreenWipe = false;
                         ScreenManager.gameState = GameState.Bonus;
                     }
@@ -524,7 +524,7 @@ namespace Academy_Trivia.GameScreens
                         TransitionScreen.playedSound2 = false;
                         TransitionScreen.playedSound3 = false;
                         TransitionScreen.playedSoundGo = false;
-                        TransitionScreen.continueSreenWipe = true;
+                        TransitionScreen.continueScreenWipe = true;
                         TransitionScreen.doneExitScreenWipe = false;
                         TransitionScreen.goExitScreenWipe = false;
 
@@ -625,18 +625,18 @@ namespace Academy_Trivia.GameScreens
 
 
             /*DRAWING THE LIGHTING PER FRAME */
-            green1Color = new Color(255, 255, 255, (int)(byte)green1Alpha);
-            green2Color = new Color(255, 255, 255, (int)(byte)green2Alpha);
-            green3Color = new Color(255, 255, 255, (int)(byte)green3Alpha);
-            green4Color = new Color(255, 255, 255, (int)(byte)green4Alpha);
-            yellow1Color = new Color(255, 255, 255, (int)(byte)yellow1Alpha);
-            yellow2Color = new Color(255, 255, 255, (int)(byte)yellow2Alpha);
-            yellow3Color = new Color(255, 255, 255, (int)(byte)yellow3Alpha);
-            yellow4Color = new Color(255, 255, 255, (int)(byte)yellow4Alpha);
-            red1Color = new Color(255, 255, 255, (int)(byte)red1Alpha);
-            red2Color = new Color(255, 255, 255, (int)(byte)red2Alpha);
-            red3Color = new Color(255, 255, 255, (int)(byte)red3Alpha);
-            red4Color = new Color(255, 255, 255, (int)(byte)red4Alpha);
+            green1Color = new Color(255, 255, 255, green1Alpha);
+            green2Color = new Color(255, 255, 255, green2Alpha);
+            green3Color = new Color(255, 255, 255, green3Alpha);
+            green4Color = new Color(255, 255, 255, green4Alpha);
+            yellow1Color = new Color(255, 255, 255, yellow1Alpha);
+            yellow2Color = new Color(255, 255, 255, yellow2Alpha);
+            yellow3Color = new Color(255, 255, 255, yellow3Alpha);
+            yellow4Color = new Color(255, 255, 255, yellow4Alpha);
+            red1Color = new Color(255, 255, 255, red1Alpha);
+            red2Color = new Color(255, 255, 255, red2Alpha);
+            red3Color = new Color(255, 255, 255, red3Alpha);
+            red4Color = new Color(255, 255, 255, red4Alpha);
 
             spriteBatch.Draw(Game1.green1, Game1.powerbarPos + new Vector2(0, 75), green1Color);
             spriteBatch.Draw(Game1.green2, Game1.powerbarPos + new Vector2(20, 70), green2Color);
@@ -1394,7 +1394,7 @@ namespace Academy_Trivia.GameScreens
 
             // The outgoing wipe keeps the same direction and carries the bars off the far side. It
             // then puts them back at their start positions so the next wipe can reuse them.
-            if (TransitionScreen.continueSreenWipe == true)
+            if (TransitionScreen.continueScreenWipe == true)
             {
                 if (bar1.X < 1280)
                 {
@@ -1413,7 +1413,7 @@ namespace Academy_Trivia.GameScreens
                     bar1 = new Vector2(-1280, 0);
                     bar2 = new Vector2(1280, 240);
                     bar3 = new Vector2(-1280, 480);
-                    TransitionScreen.continueSreenWipe = false;
+                    TransitionScreen.continueScreenWipe = false;
                 }
                 spriteBatch.Draw(Game1.lightBlueHorBar, bar1, Color.White );
                 spriteBatch.Draw(Game1.darkBlueHorBar, bar2, Color.White);

@@ -314,9 +314,9 @@ namespace Academy_Trivia.GameScreens
                             filename0 = Path.Combine(IntroScreen.devicePath, Game1.playerName[0] + ".xml");
                             if (!File.Exists(filename0))
                             {
-                                // The cast does not copy anything. gamer0Data becomes template0
+                                // The assignment copies nothing. gamer0Data becomes template0
                                 // itself, which is why each player slot needs its own template.
-                                Game1.gamer0Data = (XmlDocument)template0;
+                                Game1.gamer0Data = template0;
                                 gamer0TempData = Game1.gamer0Data.GetElementsByTagName("UserName");
                                 gamer0TempData[0].InnerText = Game1.playerName[0];
                                 Game1.gamer0Data.Save(filename0);
@@ -345,7 +345,7 @@ namespace Academy_Trivia.GameScreens
                             filename1 = Path.Combine(IntroScreen.devicePath, Game1.playerName[1] + ".xml");
                             if (!File.Exists(filename1))
                             {
-                                Game1.gamer1Data = (XmlDocument)template1;
+                                Game1.gamer1Data = template1;
                                 gamer1TempData = Game1.gamer1Data.GetElementsByTagName("UserName");
                                 gamer1TempData[0].InnerText = Game1.playerName[1];
                                 Game1.gamer1Data.Save(filename1);
@@ -371,7 +371,7 @@ namespace Academy_Trivia.GameScreens
                             filename2 = Path.Combine(IntroScreen.devicePath, Game1.playerName[2] + ".xml");
                             if (!File.Exists(filename2))
                             {
-                                Game1.gamer2Data = (XmlDocument)template2;
+                                Game1.gamer2Data = template2;
                                 gamer2TempData = Game1.gamer2Data.GetElementsByTagName("UserName");
                                 gamer2TempData[0].InnerText = Game1.playerName[2];
                                 Game1.gamer2Data.Save(filename2);
@@ -397,7 +397,7 @@ namespace Academy_Trivia.GameScreens
                             filename3 = Path.Combine(IntroScreen.devicePath, Game1.playerName[3] + ".xml");
                             if (!File.Exists(filename3))
                             {
-                                Game1.gamer3Data = (XmlDocument)template3;
+                                Game1.gamer3Data = template3;
                                 gamer3TempData = Game1.gamer3Data.GetElementsByTagName("UserName");
                                 gamer3TempData[0].InnerText = Game1.playerName[3];
                                 Game1.gamer3Data.Save(filename3);
@@ -672,7 +672,7 @@ namespace Academy_Trivia.GameScreens
                 SuddenDeath.loggedOut = false;
                 GameScreen.doneScreenWipe = false;
                 GameScreen.goScreenWipe = false;
-                TransitionScreen.continueSreenWipe = true;
+                TransitionScreen.continueScreenWipe = true;
                 // Clearing both wipe flags lets a later visit to this screen run the transition
                 // again.
                 TransitionScreen.goExitScreenWipe = false;

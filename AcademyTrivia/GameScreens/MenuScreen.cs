@@ -322,30 +322,30 @@ namespace Academy_Trivia.GameScreens
                         {
                             if (Particles.part[i].clr == 0)
                             {
-                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color((byte)(150), (byte)(75), (byte)(50), (byte)(255)), Particles.part[i].rot, new Vector2(0, 0), (float)(Particles.part[i].size), SpriteEffects.None, 0);
+                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color(150, 75, 50, 255), Particles.part[i].rot, new Vector2(0, 0), Particles.part[i].size, SpriteEffects.None, 0);
                             }
                             if (Particles.part[i].clr == 1)
                             {
-                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color((byte)(20), (byte)(150), (byte)(150), (byte)(255)), Particles.part[i].rot, new Vector2(0, 0), (float)(Particles.part[i].size), SpriteEffects.None, 0);
+                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color(20, 150, 150, 255), Particles.part[i].rot, new Vector2(0, 0), Particles.part[i].size, SpriteEffects.None, 0);
                             }
                             if (Particles.part[i].clr == 2)
                             {
-                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color((byte)(0), (byte)(255), (byte)(0), (byte)(255)), Particles.part[i].rot, new Vector2(0, 0), (float)(Particles.part[i].size), SpriteEffects.None, 0);
+                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color(0, 255, 0, 255), Particles.part[i].rot, new Vector2(0, 0), Particles.part[i].size, SpriteEffects.None, 0);
                             }
 
                             if (Particles.part[i].clr == 3)
                             {
-                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color((byte)(200), (byte)(200), (byte)(200), (byte)(255)), Particles.part[i].rot, new Vector2(0, 0), (float)(Particles.part[i].size), SpriteEffects.None, 0);
+                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color(200, 200, 200, 255), Particles.part[i].rot, new Vector2(0, 0), Particles.part[i].size, SpriteEffects.None, 0);
                             }
                             if (Particles.part[i].clr == 4)
                             {
-                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color((byte)(200), (byte)(100), (byte)(200), (byte)(255)), Particles.part[i].rot, new Vector2(0, 0), (float)(Particles.part[i].size), SpriteEffects.None, 0);
+                                Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color(200, 100, 200, 255), Particles.part[i].rot, new Vector2(0, 0), Particles.part[i].size, SpriteEffects.None, 0);
                             }
                         }
 
                         if (Particles.part[i].type == 2)
                         {
-                            Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color((byte)(211), (byte)(10), (byte)(50), (byte)(255)), Particles.part[i].rot, new Vector2(0, 0), (float)(Particles.part[i].size), SpriteEffects.None, 0);
+                            Game1.spriteBatch.Draw(Game1.particletexture, paint, null, new Color(211, 10, 50, 255), Particles.part[i].rot, new Vector2(0, 0), Particles.part[i].size, SpriteEffects.None, 0);
                         }
 
                     }

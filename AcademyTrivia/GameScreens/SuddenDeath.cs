@@ -37,8 +37,8 @@ namespace Academy_Trivia.GameScreens
         private Vector2 offsetX = new Vector2(2.5f, 1);     //Vector position of the question and its answers
 
         int length;
-        float heightOffest;
-        float widthOffest;
+        float heightOffset;
+        float widthOffset;
 
         List<Vector2> correctOffset;
         List<Vector2> wrong1Offset;
@@ -1570,12 +1570,12 @@ namespace Academy_Trivia.GameScreens
                                 // more lines get no upward shift.
                                 if (linesCorrect.Length > 2)
                                 {
-                                    heightOffest = 30;
-                                    widthOffest = 0;
+                                    heightOffset = 30;
+                                    widthOffset = 0;
                                     foreach (var qlc in linesCorrect)
                                     {
-                                        heightOffest += 18;
-                                        correctOffset.Add(new Vector2(widthOffest, heightOffest));
+                                        heightOffset += 18;
+                                        correctOffset.Add(new Vector2(widthOffset, heightOffset));
                                     }
                                     switch (linesCorrect.Length)
                                     {
@@ -1598,10 +1598,10 @@ namespace Academy_Trivia.GameScreens
                                 }
                                 else
                                 {
-                                    heightOffest = 30;
-                                    widthOffest = 0;
+                                    heightOffset = 30;
+                                    widthOffset = 0;
 
-                                    correctOffset.Add(new Vector2(widthOffest, heightOffest));
+                                    correctOffset.Add(new Vector2(widthOffset, heightOffset));
                                     correctOffset.Add(new Vector2(0f, 0f));
                                 }
                                 break;
@@ -1612,12 +1612,12 @@ namespace Academy_Trivia.GameScreens
 
                                 if (linesWrong1.Length > 2)
                                 {
-                                    heightOffest = 30;
-                                    widthOffest = 0;
+                                    heightOffset = 30;
+                                    widthOffset = 0;
                                     foreach (var q1 in linesWrong1)
                                     {
-                                        heightOffest += 18;
-                                        wrong1Offset.Add(new Vector2(widthOffest, heightOffest));
+                                        heightOffset += 18;
+                                        wrong1Offset.Add(new Vector2(widthOffset, heightOffset));
                                     }
                                     switch (linesWrong1.Length)
                                     {
@@ -1641,10 +1641,10 @@ namespace Academy_Trivia.GameScreens
 
                                 else
                                 {
-                                    heightOffest = 30;
-                                    widthOffest = 0;
+                                    heightOffset = 30;
+                                    widthOffset = 0;
 
-                                    wrong1Offset.Add(new Vector2(widthOffest, heightOffest));
+                                    wrong1Offset.Add(new Vector2(widthOffset, heightOffset));
                                     wrong1Offset.Add(new Vector2(0f, 0f));
                                 }
                                 break;
@@ -1655,12 +1655,12 @@ namespace Academy_Trivia.GameScreens
 
                                 if (linesWrong2.Length > 2)
                                 {
-                                    heightOffest = 30;
-                                    widthOffest = 0;
+                                    heightOffset = 30;
+                                    widthOffset = 0;
                                     foreach (var q2 in linesWrong2)
                                     {
-                                        heightOffest += 18;
-                                        wrong2Offset.Add(new Vector2(widthOffest, heightOffest));
+                                        heightOffset += 18;
+                                        wrong2Offset.Add(new Vector2(widthOffset, heightOffset));
                                     }
                                     switch (linesWrong2.Length)
                                     {
@@ -1684,10 +1684,10 @@ namespace Academy_Trivia.GameScreens
 
                                 else
                                 {
-                                    heightOffest = 30;
-                                    widthOffest = 0;
+                                    heightOffset = 30;
+                                    widthOffset = 0;
 
-                                    wrong2Offset.Add(new Vector2(widthOffest, heightOffest));
+                                    wrong2Offset.Add(new Vector2(widthOffset, heightOffset));
                                     wrong2Offset.Add(new Vector2(0f, 0f));
                                 }
                                 break;
@@ -1698,12 +1698,12 @@ namespace Academy_Trivia.GameScreens
 
                                 if (linesWrong3.Length > 2)
                                 {
-                                    heightOffest = 30;
-                                    widthOffest = 0;
+                                    heightOffset = 30;
+                                    widthOffset = 0;
                                     foreach (var q3 in linesWrong3)
                                     {
-                                        heightOffest += 18;
-                                        wrong3Offset.Add(new Vector2(widthOffest, heightOffest));
+                                        heightOffset += 18;
+                                        wrong3Offset.Add(new Vector2(widthOffset, heightOffset));
                                     }
                                     switch (linesWrong3.Length)
                                     {
@@ -1727,10 +1727,10 @@ namespace Academy_Trivia.GameScreens
 
                                 else
                                 {
-                                    heightOffest = 30;
-                                    widthOffest = 0;
+                                    heightOffset = 30;
+                                    widthOffset = 0;
 
-                                    wrong3Offset.Add(new Vector2(widthOffest, heightOffest));
+                                    wrong3Offset.Add(new Vector2(widthOffset, heightOffset));
                                     wrong3Offset.Add(new Vector2(0f, 0f));
                                 }
                                 break;
@@ -3156,7 +3156,7 @@ namespace Academy_Trivia.GameScreens
             // fresh.
             if (TransitionScreen.doneExitScreenWipe)
             {
-                TransitionScreen.continueSreenWipe = true;
+                TransitionScreen.continueScreenWipe = true;
                 TransitionScreen.doneExitScreenWipe = false;
                 TransitionScreen.goExitScreenWipe = false;
                 TieBreaker.tiedOnce = false;

@@ -53,8 +53,8 @@ namespace Academy_Trivia
             XmlWriterSettings settings = new XmlWriterSettings();
 
             int length;
-            float heightOffest;
-            float widthOffest;
+            float heightOffset;
+            float widthOffset;
             List<Vector2> correctOffset = new List<Vector2>();
             List<Vector2> wrong1Offset = new List<Vector2>();
             List<Vector2> wrong2Offset = new List<Vector2>();
@@ -1167,10 +1167,10 @@ namespace Academy_Trivia
                                         // Count-1, never move it.
                                         if (linesCorrect.Length <= 2)
                                         {
-                                            heightOffest = 30f;
-                                            widthOffest = 0f;
-                                            correctOffset.Add(new Vector2(widthOffest, heightOffest));
-                                            correctOffset.Add(new Vector2((float)0, (float)0));
+                                            heightOffset = 30f;
+                                            widthOffset = 0f;
+                                            correctOffset.Add(new Vector2(widthOffset, heightOffset));
+                                            correctOffset.Add(new Vector2(0, 0));
                                         }
                                         else
                                         {
@@ -1179,12 +1179,12 @@ namespace Academy_Trivia
                                             // then lifted to keep the block centred. Example: 3
                                             // lines give 48,66,84, and lifting the first two by 27
                                             // gives 21,39,84.
-                                            heightOffest = 30f;
-                                            widthOffest = 0f;
+                                            heightOffset = 30f;
+                                            widthOffset = 0f;
                                             foreach (string line in linesCorrect)
                                             {
-                                                heightOffest += 18;
-                                                correctOffset.Add(new Vector2(widthOffest, heightOffest));
+                                                heightOffset += 18;
+                                                correctOffset.Add(new Vector2(widthOffset, heightOffset));
                                             }
                                             switch (linesCorrect.Length)
                                             {
@@ -1212,19 +1212,19 @@ namespace Academy_Trivia
                                         wrong1Offset = new List<Vector2>();
                                         if (linesWrong1.Length <= 2)
                                         {
-                                            heightOffest = 30f;
-                                            widthOffest = 0f;
-                                            wrong1Offset.Add(new Vector2(widthOffest, heightOffest));
-                                            wrong1Offset.Add(new Vector2((float)0, (float)0));
+                                            heightOffset = 30f;
+                                            widthOffset = 0f;
+                                            wrong1Offset.Add(new Vector2(widthOffset, heightOffset));
+                                            wrong1Offset.Add(new Vector2(0, 0));
                                         }
                                         else
                                         {
-                                            heightOffest = 30f;
-                                            widthOffest = 0f;
+                                            heightOffset = 30f;
+                                            widthOffset = 0f;
                                             foreach (string line in linesWrong1)
                                             {
-                                                heightOffest += 18;
-                                                wrong1Offset.Add(new Vector2(widthOffest, heightOffest));
+                                                heightOffset += 18;
+                                                wrong1Offset.Add(new Vector2(widthOffset, heightOffset));
                                             }
                                             switch (linesWrong1.Length)
                                             {
@@ -1252,19 +1252,19 @@ namespace Academy_Trivia
                                         wrong2Offset = new List<Vector2>();
                                         if (linesWrong2.Length <= 2)
                                         {
-                                            heightOffest = 30f;
-                                            widthOffest = 0f;
-                                            wrong2Offset.Add(new Vector2(widthOffest, heightOffest));
-                                            wrong2Offset.Add(new Vector2((float)0, (float)0));
+                                            heightOffset = 30f;
+                                            widthOffset = 0f;
+                                            wrong2Offset.Add(new Vector2(widthOffset, heightOffset));
+                                            wrong2Offset.Add(new Vector2(0, 0));
                                         }
                                         else
                                         {
-                                            heightOffest = 30f;
-                                            widthOffest = 0f;
+                                            heightOffset = 30f;
+                                            widthOffset = 0f;
                                             foreach (string line in linesWrong2)
                                             {
-                                                heightOffest += 18;
-                                                wrong2Offset.Add(new Vector2(widthOffest, heightOffest));
+                                                heightOffset += 18;
+                                                wrong2Offset.Add(new Vector2(widthOffset, heightOffset));
                                             }
                                             switch (linesWrong2.Length)
                                             {
@@ -1292,19 +1292,19 @@ namespace Academy_Trivia
                                         wrong3Offset = new List<Vector2>();
                                         if (linesWrong3.Length <= 2)
                                         {
-                                            heightOffest = 30f;
-                                            widthOffest = 0f;
-                                            wrong3Offset.Add(new Vector2(widthOffest, heightOffest));
-                                            wrong3Offset.Add(new Vector2((float)0, (float)0));
+                                            heightOffset = 30f;
+                                            widthOffset = 0f;
+                                            wrong3Offset.Add(new Vector2(widthOffset, heightOffset));
+                                            wrong3Offset.Add(new Vector2(0, 0));
                                         }
                                         else
                                         {
-                                            heightOffest = 30f;
-                                            widthOffest = 0f;
+                                            heightOffset = 30f;
+                                            widthOffset = 0f;
                                             foreach (string line in linesWrong3)
                                             {
-                                                heightOffest += 18;
-                                                wrong3Offset.Add(new Vector2(widthOffest, heightOffest));
+                                                heightOffset += 18;
+                                                wrong3Offset.Add(new Vector2(widthOffset, heightOffset));
                                             }
                                             switch (linesWrong3.Length)
                                             {
@@ -2102,7 +2102,7 @@ namespace Academy_Trivia
 
                 // Continue wipe: the bars slide 20 px per frame off the screen. Once bar3 reaches
                 // 1280, all three are reset to their start positions and the wipe stops.
-                if (TransitionScreen.continueSreenWipe == true)
+                if (TransitionScreen.continueScreenWipe == true)
                 {
                     if (GameScreen.bar1.X < 1280)
                     {
@@ -2122,7 +2122,7 @@ namespace Academy_Trivia
                         GameScreen.bar2 = new Vector2(1280, 240);
                         GameScreen.bar3 = new Vector2(-1280, 480);
 
-                        TransitionScreen.continueSreenWipe = false;
+                        TransitionScreen.continueScreenWipe = false;
                     }
                     spriteBatch.Draw(Game1.lightBlueHorBar, GameScreen.bar1, Color.White);
                     spriteBatch.Draw(Game1.darkBlueHorBar, GameScreen.bar2, Color.White);
@@ -2158,7 +2158,7 @@ namespace Academy_Trivia
                 {
                     // The continue wipe is queued so the final screen opens by sliding the bars
                     // away. The Final screen flags are reset so its save and delay run fresh.
-                    TransitionScreen.continueSreenWipe = true;
+                    TransitionScreen.continueScreenWipe = true;
                     TransitionScreen.doneExitScreenWipe = false;
                     TransitionScreen.goExitScreenWipe = false;
 

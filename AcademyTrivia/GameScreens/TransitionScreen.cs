@@ -19,7 +19,7 @@ namespace Academy_Trivia.GameScreens
 		/// Per-player text offset for the standings list, indexed by player number. It is only
 		/// written for slots whose playerGamerIndex is not -1.
 		/// </summary>
-		private Vector2[] offsetPlayerPosistion = new Vector2[4];
+		private Vector2[] offsetPlayerPosition = new Vector2[4];
 
 		public static bool backToGame = false;
 		public static bool endGame = false;
@@ -59,7 +59,7 @@ namespace Academy_Trivia.GameScreens
 
 		int tempRound;
 		int tempCurrentPlayer;
-		public static bool continueSreenWipe = false; //used to determine when to transision off current screen
+		public static bool continueScreenWipe = false; //used to determine when to transision off current screen
 
 		//In situations where players are being written to screen outside of the original placement
 		public static bool[] placed = new bool[4];
@@ -200,7 +200,7 @@ namespace Academy_Trivia.GameScreens
 				if (counter <= 250) //a small pause with full screen message, giving the effect of a longer animation on other screens until
 									//wheel screen is confirmed 
 				{
-                    if(!loggedOut && !continueSreenWipe && !Guide.IsVisible)
+                    if(!loggedOut && !continueScreenWipe && !Guide.IsVisible)
                     {
 					    counter++; //increment counter for animation
                     }
@@ -243,7 +243,7 @@ namespace Academy_Trivia.GameScreens
 				// Opening wipe: the bars slide apart 20 px per frame, so 0 to ±1280 takes 64
 				// frames. bar3 decides completion; the bars are then parked off-screen at rows 0,
 				// 240 and 480, ready for the next wipe in.
-				if (continueSreenWipe)
+				if (continueScreenWipe)
 				{
 					if (GameScreen.bar1.X < 1280)
 					{
@@ -262,7 +262,7 @@ namespace Academy_Trivia.GameScreens
 						GameScreen.bar1 = new Vector2(-1280, 0);
 						GameScreen.bar2 = new Vector2(1280, 240);
 						GameScreen.bar3 = new Vector2(-1280, 480);
-						continueSreenWipe = false;
+						continueScreenWipe = false;
 					}
 					spriteBatch.Draw(Game1.lightBlueHorBar, GameScreen.bar1, Color.White);
 					spriteBatch.Draw(Game1.darkBlueHorBar, GameScreen.bar2, Color.White);
@@ -273,7 +273,7 @@ namespace Academy_Trivia.GameScreens
 			{
 				// The background scrolls left 3 px per frame, paused under the same conditions as
 				// the counter.
-				if (!loggedOut && !continueSreenWipe && !Guide.IsVisible)
+				if (!loggedOut && !continueScreenWipe && !Guide.IsVisible)
 				{
 					offset -= 3;
 				}
@@ -286,22 +286,22 @@ namespace Academy_Trivia.GameScreens
 				// still unplaced falls to 450.
 				if (Game1.playerPosition[0] == "1st")
 				{
-					offsetPlayerPosistion[0] = new Vector2(350, 300);
+					offsetPlayerPosition[0] = new Vector2(350, 300);
 					placed[0] = true;
 				}
 				else if (Game1.playerPosition[1] == "1st")
 				{
-					offsetPlayerPosistion[1] = new Vector2(350, 300);
+					offsetPlayerPosition[1] = new Vector2(350, 300);
 					placed[1] = true;
 				}
 				else if (Game1.playerPosition[2] == "1st")
 				{
-					offsetPlayerPosistion[2] = new Vector2(350, 300);
+					offsetPlayerPosition[2] = new Vector2(350, 300);
 					placed[2] = true;
 				}
 				else if (Game1.playerPosition[3] == "1st")
 				{
-					offsetPlayerPosistion[3] = new Vector2(350, 300);
+					offsetPlayerPosition[3] = new Vector2(350, 300);
 					placed[3] = true;
 				}
 
@@ -311,37 +311,37 @@ namespace Academy_Trivia.GameScreens
 				{
 					if (Game1.playerPosition[1] == "1st" && !placed[1])
 					{
-						offsetPlayerPosistion[1] = new Vector2(350, 350);
+						offsetPlayerPosition[1] = new Vector2(350, 350);
 						placed[1] = true;
 					}
 					else if (Game1.playerPosition[2] == "1st" && !placed[2])
 					{
-						offsetPlayerPosistion[2] = new Vector2(350, 350);
+						offsetPlayerPosition[2] = new Vector2(350, 350);
 						placed[2] = true;
 					}
 					else if (Game1.playerPosition[3] == "1st" && !placed[3])
 					{
-						offsetPlayerPosistion[3] = new Vector2(350, 350);
+						offsetPlayerPosition[3] = new Vector2(350, 350);
 						placed[3] = true;
 					}
 					else if (Game1.playerPosition[0] == "2nd" && !placed[0])
 					{
-						offsetPlayerPosistion[0] = new Vector2(350, 350);
+						offsetPlayerPosition[0] = new Vector2(350, 350);
 						placed[0] = true;
 					}
 					else if (Game1.playerPosition[1] == "2nd" && !placed[1])
 					{
-						offsetPlayerPosistion[1] = new Vector2(350, 350);
+						offsetPlayerPosition[1] = new Vector2(350, 350);
 						placed[1] = true;
 					}
 					else if (Game1.playerPosition[2] == "2nd" && !placed[2])
 					{
-						offsetPlayerPosistion[2] = new Vector2(350, 350);
+						offsetPlayerPosition[2] = new Vector2(350, 350);
 						placed[2] = true;
 					}
 					else if (Game1.playerPosition[3] == "2nd" && !placed[3])
 					{
-						offsetPlayerPosistion[3] = new Vector2(350, 350);
+						offsetPlayerPosition[3] = new Vector2(350, 350);
 						placed[3] = true;
 					}
 				}
@@ -350,37 +350,37 @@ namespace Academy_Trivia.GameScreens
 				{
 					if (Game1.playerPosition[1] == "2nd" && !placed[1])
 					{
-						offsetPlayerPosistion[1] = new Vector2(350, 400);
+						offsetPlayerPosition[1] = new Vector2(350, 400);
 						placed[1] = true;
 					}
 					else if (Game1.playerPosition[2] == "2nd" && !placed[2])
 					{
-						offsetPlayerPosistion[2] = new Vector2(350, 400);
+						offsetPlayerPosition[2] = new Vector2(350, 400);
 						placed[2] = true;
 					}
 					else if (Game1.playerPosition[3] == "2nd" && !placed[3])
 					{
-						offsetPlayerPosistion[3] = new Vector2(350, 400);
+						offsetPlayerPosition[3] = new Vector2(350, 400);
 						placed[3] = true;
 					}
 					else if (Game1.playerPosition[0] == "3rd" && !placed[0])
 					{
-						offsetPlayerPosistion[0] = new Vector2(350, 400);
+						offsetPlayerPosition[0] = new Vector2(350, 400);
 						placed[0] = true;
 					}
 					else if (Game1.playerPosition[1] == "3rd" && !placed[1])
 					{
-						offsetPlayerPosistion[1] = new Vector2(350, 400);
+						offsetPlayerPosition[1] = new Vector2(350, 400);
 						placed[1] = true;
 					}
 					else if (Game1.playerPosition[2] == "3rd" && !placed[2])
 					{
-						offsetPlayerPosistion[2] = new Vector2(350, 400);
+						offsetPlayerPosition[2] = new Vector2(350, 400);
 						placed[2] = true;
 					}
 					else if (Game1.playerPosition[3] == "3rd" && !placed[3])
 					{
-						offsetPlayerPosistion[3] = new Vector2(350, 400);
+						offsetPlayerPosition[3] = new Vector2(350, 400);
 						placed[3] = true;
 					}
 				}
@@ -389,47 +389,47 @@ namespace Academy_Trivia.GameScreens
 				// drawn somewhere.
 				if (!placed[0] && Game1.playerGamerIndex[0] != -1)
 				{
-					offsetPlayerPosistion[0] = new Vector2(350, 450);
+					offsetPlayerPosition[0] = new Vector2(350, 450);
 				}
 				if (!placed[1] && Game1.playerGamerIndex[1] != -1)
 				{
-					offsetPlayerPosistion[1] = new Vector2(350, 450);
+					offsetPlayerPosition[1] = new Vector2(350, 450);
 				}
 				if (!placed[2] && Game1.playerGamerIndex[2] != -1)
 				{
-					offsetPlayerPosistion[2] = new Vector2(350, 450);
+					offsetPlayerPosition[2] = new Vector2(350, 450);
 				}
 				if (!placed[3] && Game1.playerGamerIndex[3] != -1)
 				{
-					offsetPlayerPosistion[3] = new Vector2(350, 450);
+					offsetPlayerPosition[3] = new Vector2(350, 450);
 				}
 
 				if (Game1.playerGamerIndex[0] != -1)
 				{
-					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerPosition[0], Game1.answerQuestionPos + offsetPlayerPosistion[0], Color.White);
-					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerName[0], Game1.answerQuestionPos + offsetPlayerPosistion[0] + new Vector2(100, 0), Color.White);
-					spriteBatch.DrawString(ScreenManager.spriteFont, Convert.ToString(Game1.playerScore[0]), Game1.answerQuestionPos + offsetPlayerPosistion[0] + new Vector2(400, 0), Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerPosition[0], Game1.answerQuestionPos + offsetPlayerPosition[0], Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerName[0], Game1.answerQuestionPos + offsetPlayerPosition[0] + new Vector2(100, 0), Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Convert.ToString(Game1.playerScore[0]), Game1.answerQuestionPos + offsetPlayerPosition[0] + new Vector2(400, 0), Color.White);
 				}
 
 				if (Game1.playerGamerIndex[1] != -1)
 				{
-					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerPosition[1], Game1.answerQuestionPos + offsetPlayerPosistion[1], Color.White);
-					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerName[1], Game1.answerQuestionPos + offsetPlayerPosistion[1] + new Vector2(100, 0), Color.White);
-					spriteBatch.DrawString(ScreenManager.spriteFont, Convert.ToString(Game1.playerScore[1]), Game1.answerQuestionPos + offsetPlayerPosistion[1] + new Vector2(400, 0), Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerPosition[1], Game1.answerQuestionPos + offsetPlayerPosition[1], Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerName[1], Game1.answerQuestionPos + offsetPlayerPosition[1] + new Vector2(100, 0), Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Convert.ToString(Game1.playerScore[1]), Game1.answerQuestionPos + offsetPlayerPosition[1] + new Vector2(400, 0), Color.White);
 				}
 
 				if (Game1.playerGamerIndex[2] != -1)
 				{
-					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerPosition[2], Game1.answerQuestionPos + offsetPlayerPosistion[2], Color.White);
-					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerName[2], Game1.answerQuestionPos + offsetPlayerPosistion[2] + new Vector2(100, 0), Color.White);
-					spriteBatch.DrawString(ScreenManager.spriteFont, Convert.ToString(Game1.playerScore[2]), Game1.answerQuestionPos + offsetPlayerPosistion[2] + new Vector2(400, 0), Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerPosition[2], Game1.answerQuestionPos + offsetPlayerPosition[2], Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerName[2], Game1.answerQuestionPos + offsetPlayerPosition[2] + new Vector2(100, 0), Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Convert.ToString(Game1.playerScore[2]), Game1.answerQuestionPos + offsetPlayerPosition[2] + new Vector2(400, 0), Color.White);
 				}
 
 				if (Game1.playerGamerIndex[3] != -1)
 				{
-					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerPosition[3], Game1.answerQuestionPos + offsetPlayerPosistion[3], Color.White);
-					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerName[3], Game1.answerQuestionPos + offsetPlayerPosistion[3] + new Vector2(100, 0), Color.White);
-					spriteBatch.DrawString(ScreenManager.spriteFont, Convert.ToString(Game1.playerScore[3]), Game1.answerQuestionPos + offsetPlayerPosistion[3] + new Vector2(400, 0), Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerPosition[3], Game1.answerQuestionPos + offsetPlayerPosition[3], Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Game1.playerName[3], Game1.answerQuestionPos + offsetPlayerPosition[3] + new Vector2(100, 0), Color.White);
+					spriteBatch.DrawString(ScreenManager.spriteFont, Convert.ToString(Game1.playerScore[3]), Game1.answerQuestionPos + offsetPlayerPosition[3] + new Vector2(400, 0), Color.White);
 				}
 
 				// Works out whether the next turn begins a new round. Turns pass to the next
@@ -468,7 +468,7 @@ namespace Academy_Trivia.GameScreens
 				if (counter <= 150) //a small pause with full screen message, giving the effect of a longer animation on other screens until
 					//wheel screen is confirmed 
 				{
-                    if(!loggedOut && !continueSreenWipe && !Guide.IsVisible)
+                    if(!loggedOut && !continueScreenWipe && !Guide.IsVisible)
                     {
 					    counter++; //increment counter for animation
                     }
@@ -478,7 +478,7 @@ namespace Academy_Trivia.GameScreens
 					doneExitScreenWipe = true;
 				}
 
-				if (continueSreenWipe)
+				if (continueScreenWipe)
 				{
 					if (GameScreen.bar1.X < 1280)
 					{
@@ -497,7 +497,7 @@ namespace Academy_Trivia.GameScreens
 						GameScreen.bar1 = new Vector2(-1280, 0);
 						GameScreen.bar2 = new Vector2(1280, 240);
 						GameScreen.bar3 = new Vector2(-1280, 480);
-						continueSreenWipe = false;
+						continueScreenWipe = false;
 					}
 					spriteBatch.Draw(Game1.lightBlueHorBar, GameScreen.bar1, Color.White);
 					spriteBatch.Draw(Game1.darkBlueHorBar, GameScreen.bar2, Color.White);
@@ -538,7 +538,7 @@ namespace Academy_Trivia.GameScreens
 					placed[1] = false;
 					placed[2] = false;
 					placed[3] = false;
-					continueSreenWipe = false;
+					continueScreenWipe = false;
 					doneExitScreenWipe = false;
 					goExitScreenWipe = false;
 
@@ -554,7 +554,7 @@ namespace Academy_Trivia.GameScreens
 			{
 				spriteBatch.Draw(Game1.bg1, new Vector2(0, 0), Color.White);
 
-				if (!loggedOut && !continueSreenWipe && !Guide.IsVisible)
+				if (!loggedOut && !continueScreenWipe && !Guide.IsVisible)
 				{
 					// The countdown wheel turns 0.005 rad per frame, about 0.3 rad per second at
 					// 60 fps. It freezes with the counter.
@@ -572,33 +572,33 @@ namespace Academy_Trivia.GameScreens
 				}
 
 				//takes out some error that allowed the game to not find the image when a player answered wrong or white screen for when it did find it
-				spriteBatch.Draw(Game1.catCardShadow, Game1.catergoyPosTrans + new Vector2(3, 3), Color.White);
+				spriteBatch.Draw(Game1.catCardShadow, Game1.categoryPosTrans + new Vector2(3, 3), Color.White);
 
 				switch (GameScreen.currentCat)
 				{
 					case "history":
-						spriteBatch.Draw(Game1.history, Game1.catergoyPosTrans, Color.White);
+						spriteBatch.Draw(Game1.history, Game1.categoryPosTrans, Color.White);
 						break;
 					case "sports":
-						spriteBatch.Draw(Game1.sports, Game1.catergoyPosTrans, Color.White);
+						spriteBatch.Draw(Game1.sports, Game1.categoryPosTrans, Color.White);
 						break;
 					case "academy":
-						spriteBatch.Draw(Game1.academy, Game1.catergoyPosTrans, Color.White);
+						spriteBatch.Draw(Game1.academy, Game1.categoryPosTrans, Color.White);
 						break;
 					case "entertainment":
-						spriteBatch.Draw(Game1.entertainment, Game1.catergoyPosTrans, Color.White);
+						spriteBatch.Draw(Game1.entertainment, Game1.categoryPosTrans, Color.White);
 						break;
 					case "art":
-						spriteBatch.Draw(Game1.art, Game1.catergoyPosTrans, Color.White);
+						spriteBatch.Draw(Game1.art, Game1.categoryPosTrans, Color.White);
 						break;
 					case "books":
-						spriteBatch.Draw(Game1.books, Game1.catergoyPosTrans, Color.White);
+						spriteBatch.Draw(Game1.books, Game1.categoryPosTrans, Color.White);
 						break;
 					case "science":
-						spriteBatch.Draw(Game1.science, Game1.catergoyPosTrans, Color.White);
+						spriteBatch.Draw(Game1.science, Game1.categoryPosTrans, Color.White);
 						break;
 					case "geography":
-						spriteBatch.Draw(Game1.geography, Game1.catergoyPosTrans, Color.White);
+						spriteBatch.Draw(Game1.geography, Game1.categoryPosTrans, Color.White);
 						break;
 				}
 
@@ -709,7 +709,7 @@ namespace Academy_Trivia.GameScreens
 				if (counter < 300) //a small pause with full screen message, giving the effect of a longer animation on other screens until
 					//wheel screen is confirmed 
 				{
-                    if(!loggedOut && !continueSreenWipe && !Guide.IsVisible)
+                    if(!loggedOut && !continueScreenWipe && !Guide.IsVisible)
                     {
 					    counter++; //increment counter for animation
                     }
@@ -719,7 +719,7 @@ namespace Academy_Trivia.GameScreens
 					doneExitScreenWipe = true;
 				}
 
-				if (continueSreenWipe)
+				if (continueScreenWipe)
 				{
 					if (GameScreen.bar1.X < 1280)
 					{
@@ -738,7 +738,7 @@ namespace Academy_Trivia.GameScreens
 						GameScreen.bar1 = new Vector2(-1280, 0);
 						GameScreen.bar2 = new Vector2(1280, 240);
 						GameScreen.bar3 = new Vector2(-1280, 480);
-						continueSreenWipe = false;
+						continueScreenWipe = false;
 					}
 					spriteBatch.Draw(Game1.lightBlueHorBar, GameScreen.bar1, Color.White);
 					spriteBatch.Draw(Game1.darkBlueHorBar, GameScreen.bar2, Color.White);
@@ -774,7 +774,7 @@ namespace Academy_Trivia.GameScreens
 				{
 					counter = 0;
 					offset = 0;
-					continueSreenWipe = false;
+					continueScreenWipe = false;
 					goExitScreenWipe = false;
 					doneExitScreenWipe = false;
 					AnswerScreen.bonusRegistered = false;
@@ -783,8 +783,8 @@ namespace Academy_Trivia.GameScreens
 					AnswerScreen.fadeOut = false;
 					AnswerScreen.cardAlpha = 0;
 					GameScreen.go = true;
-					AnswerScreen.cardColor1 = new Color(255, 255, 255, (int)(byte)AnswerScreen.cardAlpha);
-					AnswerScreen.cardColor2 = new Color(0, 0, 0, (int)(byte)AnswerScreen.cardAlpha);
+					AnswerScreen.cardColor1 = new Color(255, 255, 255, AnswerScreen.cardAlpha);
+					AnswerScreen.cardColor2 = new Color(0, 0, 0, AnswerScreen.cardAlpha);
 
 					ScreenManager.gameState = GameState.Answer; //else change the screen to answer
 				}

@@ -151,7 +151,7 @@ namespace AcademyTrivia.Tests
             {
                 yield return Press(0, Buttons.A);
             }
-            yield return Until(() => ScreenManager.gameState == GameState.Play && !TransitionScreen.continueSreenWipe, "the wheel");
+            yield return Until(() => ScreenManager.gameState == GameState.Play && !TransitionScreen.continueScreenWipe, "the wheel");
         }
 
         /// <summary>A private field of a screen the ScreenManager holds, for what the game keeps nowhere else.</summary>

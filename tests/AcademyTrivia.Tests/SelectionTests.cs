@@ -93,7 +93,7 @@ namespace AcademyTrivia.Tests
             yield return ToMenu();
             yield return PressTo(GameState.GameSelection, Buttons.A, Buttons.A, Buttons.Start, Buttons.DPadDown, Buttons.A);
             Assert.Equal((5, 3), (Game1.numberOfRounds, Game1.numberOfQuestions));
-            yield return Until(() => ScreenManager.gameState == GameState.Play && !TransitionScreen.continueSreenWipe, "the game to start");
+            yield return Until(() => ScreenManager.gameState == GameState.Play && !TransitionScreen.continueScreenWipe, "the game to start");
             // Quit from the pause menu, and play again: Up wraps from Normal to Marathon.
             yield return PressTo(GameState.Menu, Buttons.Start, Buttons.DPadDown, Buttons.A);
             yield return PressTo(GameState.GameSelection, Buttons.A, Buttons.A, Buttons.Start, Buttons.DPadUp, Buttons.A);

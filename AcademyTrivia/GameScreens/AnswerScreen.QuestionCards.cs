@@ -17,8 +17,8 @@ namespace Academy_Trivia.GameScreens
         /// The alpha byte is read from cardAlpha only here, at type initialisation, so later
         /// changes to cardAlpha do not update either colour.
         /// </summary>
-        public static Color cardColor1 = new Color(255, 255, 255, (int)(byte)cardAlpha);
-        public static Color cardColor2 = new Color(255, 255, 255, (int)(byte)cardAlpha);
+        public static Color cardColor1 = new Color(255, 255, 255, cardAlpha);
+        public static Color cardColor2 = new Color(255, 255, 255, cardAlpha);
         Random random = new Random();
         XmlWriterSettings settings = new XmlWriterSettings();
         /// <summary>

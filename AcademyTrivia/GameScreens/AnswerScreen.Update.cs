@@ -118,7 +118,7 @@ namespace Academy_Trivia.GameScreens
 
             // Game logic runs only while nobody is signed out, the Guide is hidden, there is no
             // device error and the screen wipe has finished. Input is ignored in all other cases.
-            if (loggedOut == false && Guide.IsVisible == false && deviceError == false && TransitionScreen.continueSreenWipe == false)
+            if (loggedOut == false && Guide.IsVisible == false && deviceError == false && TransitionScreen.continueScreenWipe == false)
             {
                 #region Check_For_Missed_Answers
                 
@@ -200,11 +200,11 @@ namespace Academy_Trivia.GameScreens
                                 if (Game1.playerGamerIndex[loopNum] != controllingGamer && tempHighestScore > highestScore && Game1.playerGamerIndex[loopNum] != -1)
                                 {
                                     highestScore = tempHighestScore;
-                                    playerWithHishestScore = loopNum;
+                                    playerWithHighestScore = loopNum;
                                 }
                             }
 
-                            Game1.playerScore[playerWithHishestScore] = Game1.playerScore[playerWithHishestScore] - (playerScore / 2);
+                            Game1.playerScore[playerWithHighestScore] = Game1.playerScore[playerWithHighestScore] - (playerScore / 2);
 
                             #endregion
                         }

@@ -119,8 +119,8 @@ namespace Academy_Trivia.GameScreens
                 missedAnswer1 = missedAnswer2 = missedAnswer3 = missedAnswer4 = false;
                 displayAnswers = doAnswerTimer = doQuestionTimer = startQuestionCountdown = answerCardActive = false;
                 stage2 = stage3 = stage4 = cardsFinished = cardsFinished2 = false;
-                controllingGamer = missedCount = counterPartials = delayCounterAfterIncorrent = 0;
-                tempHighestScore = playerWithHishestScore = tempLowestScore = playerWithLowestScore = 0;
+                controllingGamer = missedCount = counterPartials = delayCounterAfterIncorrect = 0;
+                tempHighestScore = playerWithHighestScore = tempLowestScore = playerWithLowestScore = 0;
                 questionDelay = questionTimer = points = counterTimer = ticksAnswerTimer = lastChanceTimer = delayFade = 0;
                 stopwatchQuestionTimer1 = stopwatchQuestionTimer2 = stopwatchQuestionTimer3 = 0;
                 power = 650;
@@ -280,10 +280,10 @@ namespace Academy_Trivia.GameScreens
 
             // After a wrong answer the cards stay for 100 frames before the others may buzz and
             // the question's clock runs on (cardsFinished2).
-            if (delayAfterIncorrect && active && ++delayCounterAfterIncorrent > 100)
+            if (delayAfterIncorrect && active && ++delayCounterAfterIncorrect > 100)
             {
                 delayAfterIncorrect = false;
-                delayCounterAfterIncorrent = 0;
+                delayCounterAfterIncorrect = 0;
                 cardsFinished2 = true;
             }
 
