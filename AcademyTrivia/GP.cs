@@ -25,7 +25,7 @@ namespace Academy_Trivia
         {
             get
             {
-                return IsNewKeyPress(Buttons.Start);
+                return IsNewButtonPress(Buttons.Start);
             }
         }
         /// <summary>
@@ -36,77 +36,77 @@ namespace Academy_Trivia
         {
             get
             {
-                return IsNewKeyPress(Buttons.A);
+                return IsNewButtonPress(Buttons.A);
             }
         }
         public bool MenuBack
         {
             get
             {
-                return IsNewKeyPress(Buttons.B);
+                return IsNewButtonPress(Buttons.B);
             }
         }
         public bool AButton
         {
             get
             {
-                return IsNewKeyPress(Buttons.A);
+                return IsNewButtonPress(Buttons.A);
             }
         }
         public bool BButton
         {
             get
             {
-                return IsNewKeyPress(Buttons.B);
+                return IsNewButtonPress(Buttons.B);
             }
         }
         public bool XButton
         {
             get
             {
-                return IsNewKeyPress(Buttons.X);
+                return IsNewButtonPress(Buttons.X);
             }
         }
         public bool YButton
         {
             get
             {
-                return IsNewKeyPress(Buttons.Y);
+                return IsNewButtonPress(Buttons.Y);
             }
         }
         public bool DpadUp
         {
             get
             {
-                return IsNewKeyPress(Buttons.DPadUp);
+                return IsNewButtonPress(Buttons.DPadUp);
             }
         }
         public bool DpadDown
         {
             get
             {
-                return IsNewKeyPress(Buttons.DPadDown);
+                return IsNewButtonPress(Buttons.DPadDown);
             }
         }
         public bool DpadLeft
         {
             get
             {
-                return IsNewKeyPress(Buttons.DPadLeft);
+                return IsNewButtonPress(Buttons.DPadLeft);
             }
         }
         public bool DpadRight
         {
             get
             {
-                return IsNewKeyPress(Buttons.DPadRight);
+                return IsNewButtonPress(Buttons.DPadRight);
             }
         }
         public bool BackButton
         {
             get
             {
-                return IsNewKeyPress(Buttons.Back);
+                return IsNewButtonPress(Buttons.Back);
             }
         }
         /// <summary>
@@ -121,11 +121,11 @@ namespace Academy_Trivia
                 // here and in Down.
                 if (ScreenManager.gameState == GameState.Menu || ScreenManager.gameState == GameState.Pause || ScreenManager.gameState == GameState.Answer || ScreenManager.gameState == GameState.GameSelection || ScreenManager.gameState == GameState.Options || ScreenManager.gameState == GameState.Stats || ScreenManager.gameState == GameState.Profiles)
                 {
-                    return IsNewKeyPress(Buttons.LeftThumbstickUp);
+                    return IsNewButtonPress(Buttons.LeftThumbstickUp);
                 }
                 else
                 {
-                    return IsKeyPress(Buttons.LeftThumbstickUp);
+                    return IsButtonPress(Buttons.LeftThumbstickUp);
                 }
             }
         }
@@ -135,11 +135,11 @@ namespace Academy_Trivia
             {
                 if (ScreenManager.gameState == GameState.Menu || ScreenManager.gameState == GameState.Pause || ScreenManager.gameState == GameState.Answer || ScreenManager.gameState == GameState.GameSelection || ScreenManager.gameState == GameState.Options || ScreenManager.gameState == GameState.Stats || ScreenManager.gameState == GameState.Profiles)
                 {
-                    return IsNewKeyPress(Buttons.LeftThumbstickDown);
+                    return IsNewButtonPress(Buttons.LeftThumbstickDown);
                 }
                 else
                 {
-                    return IsKeyPress(Buttons.LeftThumbstickDown);
+                    return IsButtonPress(Buttons.LeftThumbstickDown);
                 }
             }
         }
@@ -153,11 +153,11 @@ namespace Academy_Trivia
             {
                 if (ScreenManager.gameState == GameState.Menu || ScreenManager.gameState == GameState.Pause || ScreenManager.gameState == GameState.Answer)
                 {
-                    return IsNewKeyPress(Buttons.LeftThumbstickLeft);
+                    return IsNewButtonPress(Buttons.LeftThumbstickLeft);
                 }
                 else
                 {
-                    return IsKeyPress(Buttons.LeftThumbstickLeft);
+                    return IsButtonPress(Buttons.LeftThumbstickLeft);
                 }
             }
         }
@@ -167,11 +167,11 @@ namespace Academy_Trivia
             {
                 if (ScreenManager.gameState == GameState.Menu || ScreenManager.gameState == GameState.Pause || ScreenManager.gameState == GameState.Answer)
                 {
-                    return IsNewKeyPress(Buttons.LeftThumbstickRight);
+                    return IsNewButtonPress(Buttons.LeftThumbstickRight);
                 }
                 else
                 {
-                    return IsKeyPress(Buttons.LeftThumbstickRight);
+                    return IsButtonPress(Buttons.LeftThumbstickRight);
                 }
             }
         }
@@ -183,26 +183,26 @@ namespace Academy_Trivia
         {
             get
             {
-                return IsKeyPress(Buttons.LeftTrigger) && IsKeyPress(Buttons.RightTrigger);
+                return IsButtonPress(Buttons.LeftTrigger) && IsButtonPress(Buttons.RightTrigger);
             }
         }
         public bool Buzz
         {
             get
             {
-                return IsKeyPress(Buttons.LeftTrigger) && IsKeyPress(Buttons.RightTrigger);
+                return IsButtonPress(Buttons.LeftTrigger) && IsButtonPress(Buttons.RightTrigger);
             }
         }
         /// <summary>
         /// The previous state must be saved before reading the new one; swapping these lines makes
-        /// last and current equal and IsNewKeyPress never fires.
+        /// last and current equal and IsNewButtonPress never fires.
         /// </summary>
         public void Update(PlayerIndex index)
         {
             lastGamePadState = currentGamePadState;
             currentGamePadState = GamePad.GetState(index);
         }
-        public bool IsKeyPress(Buttons button)
+        public bool IsButtonPress(Buttons button)
         {
             return currentGamePadState.IsButtonDown(button);
         }
@@ -210,7 +210,7 @@ namespace Academy_Trivia
         /// Before the second Update, lastGamePadState is the default state with every button up, so
         /// a button already held at start counts as a new press.
         /// </summary>
-        public bool IsNewKeyPress(Buttons button)
+        public bool IsNewButtonPress(Buttons button)
         {
             return lastGamePadState.IsButtonUp(button) && currentGamePadState.IsButtonDown(button);
         }

@@ -504,8 +504,6 @@ namespace Academy_Trivia
             // The aspect ratio comes from the real viewport, about 1.778 at 1280x720, and is used
             // for 3D projection of the wheel and room models.
             aspectRatio = (float)graphics.GraphicsDevice.Viewport.Width / (float)graphics.GraphicsDevice.Viewport.Height;
-            //get safe area
-            var titleSafeArea =  GraphicsDevice.Viewport.TitleSafeArea;
 
             //instantiate audio
             audioEngine = new AudioEngine(@"Content\Sounds\AT.xgs");

@@ -149,8 +149,8 @@ namespace Academy_Trivia
                         if (part[i].type == 1)
                         {
                             // Worked example: vspd -20, halflife 8, lifespan 30 gives offset Y -=
-                            // -20 - (-17) = -3; as lifespan falls the step turns positive and the
-                            // particle rises faster.
+                            // -20 - (-17) = -3; as lifespan falls the step grows more negative, so Y
+                            // grows faster and the particle drops faster down the screen.
                             part[i].xyoffset.Y -= part[i].vspd - (part[i].halflife - part[i].lifespan + 5);
                             part[i].xyoffset.X += part[i].hspd;
                             part[i].rot = random.Next(0, 361);

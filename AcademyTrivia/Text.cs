@@ -14,8 +14,8 @@ namespace Academy_Trivia
         String text;
         Vector2 position;
         Color color;
-        Color aColor;
-        Color bColor;
+        Color activeColor;
+        Color inactiveColor;
         bool active;
 
         public String GetText
@@ -51,8 +51,8 @@ namespace Academy_Trivia
             this.text = text;
             this.position = position;
 
-            color = bColor = Color.White;
-            aColor = Color.Yellow;
+            color = inactiveColor = Color.White;
+            activeColor = Color.Yellow;
         }
 
         // Update 
@@ -60,10 +60,10 @@ namespace Academy_Trivia
         {
             // The colour changes only when Active differs from the colour shown, and the change
             // shows on the next Update, not when Active is set.
-            if (active && color == bColor)
-                color = aColor;
-            if (!active && color == aColor)
-                color = bColor;
+            if (active && color == inactiveColor)
+                color = activeColor;
+            if (!active && color == activeColor)
+                color = inactiveColor;
         }
 
         // Draw

@@ -15,7 +15,7 @@ namespace Academy_Trivia
         }
 
 
-        public static string Wrap(string originalText, int maxWidth, string preFix)
+        public static string Wrap(string originalText, int maxWidth, string prefix)
         {
             // Replace "\r\n" before a lone "\r", or each Windows break would become two line
             // breaks.
@@ -33,7 +33,7 @@ namespace Academy_Trivia
                 int startPos = 0;
                 int width = maxWidth;
                 int splitPos = 0;
-                int splitEnd = 0;
+                int splitLength = 0;
 
                 while (width < tempInput.Length)
                 {
@@ -45,24 +45,24 @@ namespace Academy_Trivia
                     if (newPos < startPos)
                     {
                         splitPos = startPos;
-                        splitEnd = maxWidth;
+                        splitLength = maxWidth;
                         startPos = startPos + Math.Max(maxWidth, 1);
                     }
                     else
                     {
                         splitPos = startPos;
-                        splitEnd = newPos - startPos;
+                        splitLength = newPos - startPos;
                         startPos = newPos + 1;
                     }
 
-                    output.Append(preFix);
-                    output.Append(tempInput, splitPos, splitEnd);
+                    output.Append(prefix);
+                    output.Append(tempInput, splitPos, splitLength);
                     output.Append("\r\n");
 
                     width = startPos + maxWidth;
                 }
 
-                output.Append(preFix);
+                output.Append(prefix);
                 // The rest is always added, so an empty line still gives the prefix and a newline.
                 output.Append(tempInput.Substring(startPos));
                 output.Append("\r\n");

@@ -12,7 +12,7 @@ namespace ReadWriteAssembly
     // This should be part of a Content Pipeline Extension Library project.
     // </summary>
     [ContentTypeWriter]
-    public class XMLWriter : ContentTypeWriter<QuestionData>
+    public class QuestionDataWriter : ContentTypeWriter<QuestionData>
     {
         /// <summary>
         /// Fields go out in a fixed order with no names or tags, so the runtime reader must read

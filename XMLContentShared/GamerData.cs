@@ -306,7 +306,7 @@ namespace XMLContentShared
                 gamerData.TotalLoses = input.ReadSingle();
                 gamerData.TotalPosition = input.ReadSingle();
                 gamerData.TotalBonuses = input.ReadSingle();
-                // Penalties comes before bonus points here, unlike the property order above. Any
+                // Penalties comes before bonus points here, unlike the field order above. Any
                 // writer for this content must follow this read order, not the declaration order.
                 gamerData.TotalPenalties = input.ReadSingle();
                 gamerData.TotalBonusPoints = input.ReadSingle();

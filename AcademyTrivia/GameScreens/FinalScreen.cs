@@ -31,14 +31,14 @@ namespace Academy_Trivia.GameScreens
         public static bool saveStats = false;
         public static bool saved = false;
         public static bool waitForDelay = false;
-        int timer3 = 0;
+        int autosaveTimer = 0;
         XmlNodeList temp;
         int tempInt;
         string filename0, filename1, filename2, filename3;
         bool containerOpen = false;
         int counterError = 0;
         bool deviceError = false;
-        int timer = 0, timer2 = 0;
+        int announceTimer = 0, revealTimer = 0;
         bool toggleFade = false;
         /// <summary>
         /// Alphas are bytes in the colours, so each one climbs by 5 a frame and stops at 255. That
@@ -56,9 +56,9 @@ namespace Academy_Trivia.GameScreens
             else if (ScreenManager.gamepad[1].PauseOrQuit) { PauseScreen.returnTo = "final"; PauseScreen.controllingPlayer = 1; ScreenManager.gameState = GameState.Pause; }
             else if (ScreenManager.gamepad[2].PauseOrQuit) { PauseScreen.returnTo = "final"; PauseScreen.controllingPlayer = 2; ScreenManager.gameState = GameState.Pause; }
             else if (ScreenManager.gamepad[3].PauseOrQuit) { PauseScreen.returnTo = "final"; PauseScreen.controllingPlayer = 3; ScreenManager.gameState = GameState.Pause; }
-            // A press only counts after timer2 passes 1200, when every placing has had its turn.
+            // A press only counts after revealTimer passes 1200, when every placing has had its turn.
             // Earlier presses are ignored.
-            if (timer2 > 1200)
+            if (revealTimer > 1200)
             {
                 if (ScreenManager.gamepad[0].AButton) { waitForDelay = true; }
                 else if (ScreenManager.gamepad[1].AButton) { waitForDelay = true; }
@@ -283,8 +283,8 @@ namespace Academy_Trivia.GameScreens
             {
                 saveStats = false;
                 saved = false;
-                timer3 = 0;
-                timer2 = 0;
+                autosaveTimer = 0;
+                revealTimer = 0;
                 doOnce = false;
                 fourthName = null;
                 fourthPoints = null;
@@ -303,7 +303,7 @@ namespace Academy_Trivia.GameScreens
                 textAlpha2 = 0;
                 textAlpha3 = 0;
                 textAlpha4 = 0;
-                timer = 0;
+                announceTimer = 0;
                 // Each slot is sorted into its placing by the position string. A placing that
                 // nobody holds keeps a null name, and Draw then skips its reveal.
                 for (int index = 0; index < 4; index++)
@@ -316,7 +316,7 @@ namespace Academy_Trivia.GameScreens
             }
             // Leaving needs both conditions. The stats must be saved, or skipped, and the autosave
             // icon must have shown for 100 frames, counted in Draw.
-            if (saved == true && timer3 >= 100 && deviceError == false)
+            if (saved == true && autosaveTimer >= 100 && deviceError == false)
             {
                 if (Guide.IsTrialMode)
                 {
@@ -347,46 +347,46 @@ namespace Academy_Trivia.GameScreens
             // frame, and it holds still while the wipe runs.
             if (toggleFade == true) { if (textAlphaPlaces > 0 && TransitionScreen.continueScreenWipe == false) { textAlphaPlaces -= 5; } else { toggleFade = false; } }
             //Smootth Winner
-            if (timer <= 200 && TransitionScreen.continueScreenWipe == false) { timer += 1; }
+            if (announceTimer <= 200 && TransitionScreen.continueScreenWipe == false) { announceTimer += 1; }
             // For the first 200 frames the intro text shows, with one more dot every 50 frames.
-            // timer2 is held at 0 so the reveals cannot start.
-            if (timer < 200)
+            // revealTimer is held at 0 so the reveals cannot start.
+            if (announceTimer < 200)
             {
                 Game1.spriteBatchIntro.Draw(Game1.finalStart, new Vector2(0, 0), Color.White);
-                if (timer < 50)
+                if (announceTimer < 50)
                 {
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "And The Winner", new Vector2(615, 500), Color.Black);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "Is.", new Vector2(740, 550), Color.Black);
                 }
-                else if (timer >= 50 && timer < 100)
+                else if (announceTimer >= 50 && announceTimer < 100)
                 {
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "And The Winner", new Vector2(615, 500), Color.Black);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "Is..", new Vector2(740, 550), Color.Black);
                 }
-                else if (timer >= 100 && timer < 150)
+                else if (announceTimer >= 100 && announceTimer < 150)
                 {
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "And The Winner", new Vector2(615, 500), Color.Black);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "Is...", new Vector2(740, 550), Color.Black);
                 }
-                else if (timer >= 150 && timer < 200)
+                else if (announceTimer >= 150 && announceTimer < 200)
                 {
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "And The Winner", new Vector2(615, 500), Color.Black);
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, "Is....", new Vector2(740, 550), Color.Black);
                 }
-                timer2 = 0;
+                revealTimer = 0;
             }
             else
             {
                 // Each placing gets 300 frames: fourth from 0, third from 300, second from 600 and
                 // first from 900. The continue prompt appears after 1200.
-                if (timer2 <= 1500) { timer2 += 1; }
+                if (revealTimer <= 1500) { revealTimer += 1; }
                 //Show fourth
                 if (fourthName != null)
                 {
                     // The placing banner shows only during its own 300-frame window. The name,
                     // score and picture stay on screen afterwards, so earlier placings remain
                     // visible.
-                    if (timer2 < 300)
+                    if (revealTimer < 300)
                     {
                         textColorPlaces = new Color(0, 0, 0, textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final4, new Vector2(0, 0), Color.White);
@@ -403,11 +403,11 @@ namespace Academy_Trivia.GameScreens
                     // together with the name.
                     Game1.spriteBatchIntro.Draw(Game1.playerProfile[fourthGamerIndex].GamerPicture, new Vector2(468, 355), textColor4);
                 }
-                else if (timer2 < 300 && fourthName == null) { timer2 = 300; }
+                else if (revealTimer < 300 && fourthName == null) { revealTimer = 300; }
                 //Show third
-                if (thirdName != null && timer2 >= 300)
+                if (thirdName != null && revealTimer >= 300)
                 {
-                    if (timer2 < 600)
+                    if (revealTimer < 600)
                     {
                         textColorPlaces = new Color(0, 0, 0, textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final3, new Vector2(0, 0), Color.White);
@@ -422,11 +422,11 @@ namespace Academy_Trivia.GameScreens
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont28, thirdPoints, new Vector2(960, 271), textColor3);
                     Game1.spriteBatchIntro.Draw(Game1.playerProfile[thirdGamerIndex].GamerPicture, new Vector2(346, 265), textColor3);
                 }
-                else if (timer2 < 600 && thirdName == null) { timer2 = 600; }
+                else if (revealTimer < 600 && thirdName == null) { revealTimer = 600; }
                 //Show second
-                if (secondName != null && timer2 >= 600)
+                if (secondName != null && revealTimer >= 600)
                 {
-                    if (timer2 < 900)
+                    if (revealTimer < 900)
                     {
                         textColorPlaces = new Color(0, 0, 0, textAlphaPlaces);
                         Game1.spriteBatchIntro.Draw(Game1.final2, new Vector2(0, 0), Color.White);
@@ -441,9 +441,9 @@ namespace Academy_Trivia.GameScreens
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFont37, secondPoints, new Vector2(960,171), textColor2);
                     Game1.spriteBatchIntro.Draw(Game1.playerProfile[secondGamerIndex].GamerPicture, new Vector2(228, 173), textColor2);
                 }
-                else if (timer2 < 900 && secondName == null) { timer2 = 900; }
+                else if (revealTimer < 900 && secondName == null) { revealTimer = 900; }
                 //Show first
-                if (firstName != null && timer2 >= 900)
+                if (firstName != null && revealTimer >= 900)
                 {
                     // First place has no end to its window, so its banner stays up until the
                     // screen changes.
@@ -459,9 +459,9 @@ namespace Academy_Trivia.GameScreens
                     Game1.spriteBatchIntro.DrawString(ScreenManager.spriteFontBigger, firstPoints, new Vector2(960,79), textColor1);
                     Game1.spriteBatchIntro.Draw(Game1.playerProfile[firstGamerIndex].GamerPicture, new Vector2(111, 82), textColor1);
                 }
-                else if (timer2 < 1200 && firstName == null) { timer2 = 1200; }
+                else if (revealTimer < 1200 && firstName == null) { revealTimer = 1200; }
                 //Show "Press Any A Button to Continue...
-                if (timer2 > 1200)
+                if (revealTimer > 1200)
                 {
                     Game1.spriteBatchIntro.Draw(Game1.finalContinue, new Vector2(600, 450),Color.White);
                 }
@@ -471,8 +471,8 @@ namespace Academy_Trivia.GameScreens
                 // The autosave icon appears once a press is accepted. Saving starts after 20
                 // frames, and leaving comes at 100, which keeps the icon on screen for a while.
                 Game1.spriteBatchIntro.Draw(Game1.autosave, Game1.playerCardCenter + new Vector2(440,-200), Color.White);
-                if (timer3 < 100) { timer3 += 1;}
-                if (timer3 > 20 && saved == false) { saveStats = true; }
+                if (autosaveTimer < 100) { autosaveTimer += 1;}
+                if (autosaveTimer > 20 && saved == false) { saveStats = true; }
             }
             //Continue Screen Wipe
             if (TransitionScreen.continueScreenWipe)

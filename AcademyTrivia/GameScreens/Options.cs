@@ -18,7 +18,7 @@ namespace Academy_Trivia.GameScreens
         /// This is static and is filled from the "Tutorial" elements of the shared settings
         /// document when the class is first used. Index 0 must exist before Update runs.
         /// </summary>
-        private static XmlNodeList tempOptions = Academy_Trivia.Game1.settings.GetElementsByTagName("Tutorial");
+        private static XmlNodeList tutorialNodes = Academy_Trivia.Game1.settings.GetElementsByTagName("Tutorial");
         private int selection = 0;
         private int delay = 0;
         private bool save = false;
@@ -54,7 +54,7 @@ namespace Academy_Trivia.GameScreens
         {
             // The tutorial flag is read back from the settings XML on every update, so the XML
             // node is the value that persists. The static field keeps it in step.
-            IntroScreen.tutorial = System.Convert.ToBoolean(tempOptions[0].InnerText);
+            IntroScreen.tutorial = System.Convert.ToBoolean(tutorialNodes[0].InnerText);
 
             // B works like choosing "Return to Main Menu": it starts the timed save.
             if (ScreenManager.gamepad[Academy_Trivia.Game1.controllingPlayer].BButton)
@@ -97,12 +97,12 @@ namespace Academy_Trivia.GameScreens
                         {
                             // The XML text and the static flag are changed together. Otherwise the
                             // next Update would overwrite the flag with the old XML value.
-                            tempOptions[0].InnerText = "false";
+                            tutorialNodes[0].InnerText = "false";
                             IntroScreen.tutorial = false;
                         }
                         else
                         {
-                            tempOptions[0].InnerText = "true";
+                            tutorialNodes[0].InnerText = "true";
                             IntroScreen.tutorial = true;
                         }
                         break;
@@ -186,7 +186,7 @@ namespace Academy_Trivia.GameScreens
                             filename = Path.Combine(IntroScreen.devicePath, "setting.xml");
                             Academy_Trivia.Game1.settings.Save(filename);
                             // The document is reloaded from the file it was just written to.
-                            // tempOptions was fetched from this document earlier.
+                            // tutorialNodes was fetched from this document earlier.
                             Academy_Trivia.Game1.settings.Load(filename);
 
                             Academy_Trivia.Game1.gameSettings.gameContainer.Dispose();
