@@ -111,7 +111,7 @@ namespace Academy_Trivia
 
             public static bool loggedOut;
             int loggedOutPlayer;
-            Microsoft.Xna.Framework.PlayerIndex playerIndex;
+            PlayerIndex playerIndex;
             int playerNumber;
             public static bool tiedOnce;
 
@@ -1475,7 +1475,7 @@ namespace Academy_Trivia
                                         {
                                             if (points >= 200)
                                             {
-                                                if (loggedOut == false && Guide.IsVisible == false) { points += -1; }
+                                                if (loggedOut == false && Guide.IsVisible == false) { points -= 1; }
                                             }
                                             else
                                             {
@@ -1484,7 +1484,7 @@ namespace Academy_Trivia
                                                 {
                                                     if (points > 100)
                                                     {
-                                                        if (loggedOut == false && Guide.IsVisible == false) { points += -1; }
+                                                        if (loggedOut == false && Guide.IsVisible == false) { points -= 1; }
                                                     }
                                                     else
                                                     {
@@ -1544,7 +1544,7 @@ namespace Academy_Trivia
                             if (doQuestionTimer == true && nooneAnswered == false && GameScreen.go == false)
                             {
                                 answerCardActive = false;
-                                if (loggedOut == false && Guide.IsVisible == false) { power += -1; }
+                                if (loggedOut == false && Guide.IsVisible == false) { power -= 1; }
                                 if (loggedOut == false && Guide.IsVisible == false) { stopwatchQuestionTimer3 += 0.02625f; }
                                 spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + new Vector2(230, 90), null, Color.White, stopwatchQuestionTimer2, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                                 spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + new Vector2(-230, -90), null, Color.White, stopwatchQuestionTimer3, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
@@ -2015,7 +2015,7 @@ namespace Academy_Trivia
                     }
                     Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Game1.playerName[0], Game1.playerCardCenter + new Vector2(-347, 28), Color.White);
                     Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Game1.playerPosition[0], Game1.playerCardCenter + new Vector2(-337, 60), Color.White);
-                    Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, (Convert.ToString(Game1.playerScore[0])) + " pts", Game1.playerCardCenter + new Vector2(-268, 60), Color.White);
+                    Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Convert.ToString(Game1.playerScore[0]) + " pts", Game1.playerCardCenter + new Vector2(-268, 60), Color.White);
                 }
                 else
                 {
@@ -2041,7 +2041,7 @@ namespace Academy_Trivia
                     }
                     Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Game1.playerName[1], Game1.playerCardCenter + new Vector2(-100, 28), Color.White);
                     Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Game1.playerPosition[1], Game1.playerCardCenter + new Vector2(-90, 60), Color.White);
-                    Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, (Convert.ToString(Game1.playerScore[1])) + " pts", Game1.playerCardCenter + new Vector2(-17, 60), Color.White);
+                    Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Convert.ToString(Game1.playerScore[1]) + " pts", Game1.playerCardCenter + new Vector2(-17, 60), Color.White);
                 }
                 else
                 {
@@ -2067,7 +2067,7 @@ namespace Academy_Trivia
                     }
                     Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Game1.playerName[2], Game1.playerCardCenter + new Vector2(145, 28), Color.White);
                     Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Game1.playerPosition[2], Game1.playerCardCenter + new Vector2(155, 60), Color.White);
-                    Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, (Convert.ToString(Game1.playerScore[2])) + " pts", Game1.playerCardCenter + new Vector2(227, 60), Color.White);
+                    Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Convert.ToString(Game1.playerScore[2]) + " pts", Game1.playerCardCenter + new Vector2(227, 60), Color.White);
                 }
                 else
                 {
@@ -2093,7 +2093,7 @@ namespace Academy_Trivia
                     }
                     Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Game1.playerName[3], Game1.playerCardCenter + new Vector2(391, 28), Color.White);
                     Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Game1.playerPosition[3], Game1.playerCardCenter + new Vector2(401, 60), Color.White);
-                    Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, (Convert.ToString(Game1.playerScore[3])) + " pts", Game1.playerCardCenter + new Vector2(474, 60), Color.White);
+                    Game1.spriteBatch.DrawString(ScreenManager.spriteFontSmallest, Convert.ToString(Game1.playerScore[3]) + " pts", Game1.playerCardCenter + new Vector2(474, 60), Color.White);
                 }
                 else
                 {

@@ -563,7 +563,7 @@ namespace Academy_Trivia.GameScreens
 
 				//Draw the wheel
 				spriteBatch.Draw(Game1.countdownCircle, new Rectangle((int)Game1.circlePos.X, (int)Game1.circlePos.Y, Game1.countdownCircle.Width, Game1.countdownCircle.Height),
-					(Rectangle?)new Rectangle(0, 0, Game1.countdownCircle.Width, Game1.countdownCircle.Height), Color.White, rot, new Vector2(Game1.countdownCircle.Width / 2, Game1.countdownCircle.Height / 2), SpriteEffects.None, 0f);
+					new Rectangle(0, 0, Game1.countdownCircle.Width, Game1.countdownCircle.Height), Color.White, rot, new Vector2(Game1.countdownCircle.Width / 2, Game1.countdownCircle.Height / 2), SpriteEffects.None, 0f);
 
 				if (IntroScreen.tutorial)
 				{
