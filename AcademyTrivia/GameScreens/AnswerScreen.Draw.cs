@@ -119,7 +119,7 @@ namespace Academy_Trivia.GameScreens
                 missedAnswer1 = missedAnswer2 = missedAnswer3 = missedAnswer4 = false;
                 displayAnswers = doAnswerTimer = doQuestionTimer = startQuestionCountdown = answerCardActive = false;
                 stage2 = stage3 = stage4 = cardsFinished = cardsFinished2 = false;
-                controllingGamer = missedCount = counterPartials = delayCounterAfterIncorrect = 0;
+                controllingGamer = missedCount = counterParticles = delayCounterAfterIncorrect = 0;
                 tempHighestScore = playerWithHighestScore = tempLowestScore = playerWithLowestScore = 0;
                 questionDelay = questionTimer = points = counterTimer = ticksAnswerTimer = lastChanceTimer = delayFade = 0;
                 stopwatchQuestionTimer1 = stopwatchQuestionTimer2 = stopwatchQuestionTimer3 = 0;

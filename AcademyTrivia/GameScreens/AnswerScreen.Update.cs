@@ -704,7 +704,7 @@ namespace Academy_Trivia.GameScreens
                                 tempInt = Convert.ToInt32(temp[0].InnerText);
                                 // Half stores the halved amount as negative penalty points. For
                                 // example, 500 halved to 250 adds -250.
-                                tempInt += (playerScore * -1);
+                                tempInt -= playerScore;
                                 temp[0].InnerText = Convert.ToString(tempInt);
                             }
                             else if (GameScreen.currentBonus == "Risky" && playerScore < 0)
@@ -713,7 +713,7 @@ namespace Academy_Trivia.GameScreens
                                 tempInt = Convert.ToInt32(temp[0].InnerText);
                                 // Risky stores the already negative score as penalty points, so
                                 // -200 adds -200.
-                                tempInt += (playerScore);
+                                tempInt += playerScore;
                                 temp[0].InnerText = Convert.ToString(tempInt);
                             }
                         }
@@ -1208,13 +1208,13 @@ namespace Academy_Trivia.GameScreens
 
             if (answered == true)
             {
-                counterPartials++;
+                counterParticles++;
                 ParticlesTwo.decidetype = 1;
 
                 // The counter goes up before this check, so particles are emitted for the first
                 // four frames after a correct answer. After that only the existing particles are
                 // updated.
-                if (counterPartials < 5)
+                if (counterParticles < 5)
                 {
                     ParticlesTwo.ppemitter = 50;
                 }
@@ -1228,20 +1228,20 @@ namespace Academy_Trivia.GameScreens
                     case 1:
                         // The burst is centred on the correct answer's button, adjusted by the
                         // screen offset and shifted 60 pixels up and to the left.
-                        ParticlesTwo.emitx = (int)Game1.answerButtonPos1.X + (int)offsetX.X + -60;
-                        ParticlesTwo.emity = (int)Game1.answerButtonPos1.Y + (int)offsetX.Y + -60;
+                        ParticlesTwo.emitx = (int)Game1.answerButtonPos1.X + (int)offsetX.X - 60;
+                        ParticlesTwo.emity = (int)Game1.answerButtonPos1.Y + (int)offsetX.Y - 60;
                         break;
                     case 2:
-                        ParticlesTwo.emitx = (int)Game1.answerButtonPos2.X + (int)offsetX.X + -60;
-                        ParticlesTwo.emity = (int)Game1.answerButtonPos2.Y + (int)offsetX.Y + -60;
+                        ParticlesTwo.emitx = (int)Game1.answerButtonPos2.X + (int)offsetX.X - 60;
+                        ParticlesTwo.emity = (int)Game1.answerButtonPos2.Y + (int)offsetX.Y - 60;
                         break;
                     case 3:
-                        ParticlesTwo.emitx = (int)Game1.answerButtonPos3.X + (int)offsetX.X + -60;
-                        ParticlesTwo.emity = (int)Game1.answerButtonPos3.Y + (int)offsetX.Y + -60;
+                        ParticlesTwo.emitx = (int)Game1.answerButtonPos3.X + (int)offsetX.X - 60;
+                        ParticlesTwo.emity = (int)Game1.answerButtonPos3.Y + (int)offsetX.Y - 60;
                         break;
                     case 4:
-                        ParticlesTwo.emitx = (int)Game1.answerButtonPos4.X + (int)offsetX.X + -60;
-                        ParticlesTwo.emity = (int)Game1.answerButtonPos4.Y + (int)offsetX.Y + -60;
+                        ParticlesTwo.emitx = (int)Game1.answerButtonPos4.X + (int)offsetX.X - 60;
+                        ParticlesTwo.emity = (int)Game1.answerButtonPos4.Y + (int)offsetX.Y - 60;
                         break;
                 }
 

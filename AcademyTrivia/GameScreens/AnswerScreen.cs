@@ -230,7 +230,7 @@ namespace Academy_Trivia.GameScreens
 
         bool stopWatchHide = false;
 
-        int counterPartials = 0;
+        int counterParticles = 0;
 
         int missedCounter = 0;
 

@@ -98,7 +98,7 @@ namespace Academy_Trivia.GameScreens
         public static Vector2 bar2 = new Vector2(1280, 240);
         public static Vector2 bar3 = new Vector2(-1280, 480);
         public static bool doneScreenWipe = false;
-        bool dothis = false;
+        bool runningSlowly = false;
 
         //sound dup
         string played;
@@ -244,7 +244,7 @@ namespace Academy_Trivia.GameScreens
                 /*Screen doing weird shit*/
                 if (gameTime.IsRunningSlowly)
                 {
-                    dothis = true;
+                    runningSlowly = true;
                 }
 
 
@@ -265,7 +265,7 @@ namespace Academy_Trivia.GameScreens
                             // The inner wheel turns the opposite way (negative) at a quarter of
                             // the outer power. Its pointer therefore counts down from 0 toward
                             // -16.
-                            innerWheelRotate += -(wheelPowerMin/4);
+                            innerWheelRotate -= wheelPowerMin / 4;
                         }
                         else if (wheelRotate >= 2.3f)
                         {
@@ -274,7 +274,7 @@ namespace Academy_Trivia.GameScreens
                         else
                         {
                             wheelRotate += 0.01f;
-                            innerWheelRotate += -.0025f;
+                            innerWheelRotate -= .0025f;
                         }
                         chargingWheel = true;
 
