@@ -35,9 +35,9 @@ namespace Academy_Trivia.GameScreens
 
         public StorageDevice thisStorageDevice;
 
-        private string filename;
+        private string settingsPath;
 
-        private string filename2;
+        private string profilesPath;
 
         private int delay;
 
@@ -98,8 +98,8 @@ namespace Academy_Trivia.GameScreens
                 textColor = new Color(255, 255, 255, textAlpha);
                 guideRequested = false;
                 thisStorageDevice = null;
-                filename = null;
-                filename2 = null;
+                settingsPath = null;
+                profilesPath = null;
                 delay = 0;
                 devicePath = null;
                 containerOpen = false;
@@ -127,8 +127,7 @@ namespace Academy_Trivia.GameScreens
                         guideRequested = true;
                         // storageObject holds the controlling pad's PlayerIndex. It is captured
                         // when Start is pressed and passed along as the async state.
-                        StateObject stateObj = new StateObject(storageObject);
-                        Guide.BeginShowStorageDeviceSelector(GetDevice, stateObj);
+                        Guide.BeginShowStorageDeviceSelector(GetDevice, new StateObject(storageObject));
                     }
 
                     if (ScreenManager.gamepad[i].BButton)
@@ -373,11 +372,11 @@ namespace Academy_Trivia.GameScreens
                     if (billboardOffset > -60)
                     {
                         billboardOffset -= 0.7f;
-                        Game1.spriteBatchIntro.Draw(Game1.introBillboardFullLit, (Game1.billboardPos + new Vector2(0, (int)billboardOffset)), Color.White);                      
+                        Game1.spriteBatchIntro.Draw(Game1.introBillboardFullLit, Game1.billboardPos + new Vector2(0, (int)billboardOffset), Color.White);                      
                     }
                     else
                     {
-                        Game1.spriteBatchIntro.Draw(Game1.introBillboardFullLit, (Game1.billboardPos + new Vector2(0, (int)billboardOffset)), Color.White);
+                        Game1.spriteBatchIntro.Draw(Game1.introBillboardFullLit, Game1.billboardPos + new Vector2(0, (int)billboardOffset), Color.White);
 
                         Game1.spriteBatchIntro.Draw(Game1.autosave, Game1.playerCardCenter + new Vector2(440, -200), Color.White);
                         delay++;
@@ -436,16 +435,16 @@ namespace Academy_Trivia.GameScreens
 
                         devicePath = Game1.gameSettings.gameContainer.Path;
 
-                        filename = Path.Combine(devicePath, "setting.xml");
+                        settingsPath = Path.Combine(devicePath, "setting.xml");
 
                         // With no settings file on the device, the default settings.xml is loaded,
                         // written to the device, then reloaded from the device. From then on, the
                         // device copy is the one in use.
-                        if (!File.Exists(filename))
+                        if (!File.Exists(settingsPath))
                         {
                             Game1.settings.Load("settings.xml");
-                            Game1.settings.Save(filename);
-                            Game1.settings.Load(filename);
+                            Game1.settings.Save(settingsPath);
+                            Game1.settings.Load(settingsPath);
                         }
                         else
                         {
@@ -454,7 +453,7 @@ namespace Academy_Trivia.GameScreens
                             // rebuilding still reaches the outer catch.
                             try
                             {
-                                Game1.settings.Load(filename);
+                                Game1.settings.Load(settingsPath);
                             }
                             catch (Exception ex)
                             {
@@ -465,26 +464,26 @@ namespace Academy_Trivia.GameScreens
                                 if (corruptFile)
                                 {
                                     Game1.settings.Load("settings.xml");
-                                    Game1.settings.Save(filename);
-                                    Game1.settings.Load(filename);
+                                    Game1.settings.Save(settingsPath);
+                                    Game1.settings.Load(settingsPath);
                                     corruptFile = false;
                                 }
                             }
                         }
 
-                        filename2 = Path.Combine(devicePath, "profiles.xml");
+                        profilesPath = Path.Combine(devicePath, "profiles.xml");
 
-                        if (!File.Exists(filename2))
+                        if (!File.Exists(profilesPath))
                         {
                             Game1.profiles.Load("profiles.xml");
-                            Game1.profiles.Save(filename2);
-                            Game1.profiles.Load(filename2);
+                            Game1.profiles.Save(profilesPath);
+                            Game1.profiles.Load(profilesPath);
                         }
                         else
                         {
                             try
                             {
-                                Game1.profiles.Load(filename2);
+                                Game1.profiles.Load(profilesPath);
                             }
                             catch (Exception ex)
                             {
@@ -495,8 +494,8 @@ namespace Academy_Trivia.GameScreens
                                 if (corruptFile)
                                 {
                                     Game1.profiles.Load("profiles.xml");
-                                    Game1.profiles.Save(filename2);
-                                    Game1.profiles.Load(filename2);
+                                    Game1.profiles.Save(profilesPath);
+                                    Game1.profiles.Load(profilesPath);
                                     corruptFile = false;
                                 }
                             }
@@ -548,8 +547,8 @@ namespace Academy_Trivia.GameScreens
                             // loads the existing counts.
                             gameResetNodeList[0].InnerText = "false";
 
-                            Game1.settings.Save(filename);
-                            Game1.settings.Load(filename);
+                            Game1.settings.Save(settingsPath);
+                            Game1.settings.Load(settingsPath);
                         }
                         else
                         {
