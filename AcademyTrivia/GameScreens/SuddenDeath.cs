@@ -698,7 +698,7 @@ namespace Academy_Trivia.GameScreens
                         case "history":
                             temp = tempDoc.GetElementsByTagName("HistoryQuestions");
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -711,7 +711,7 @@ namespace Academy_Trivia.GameScreens
                                 temp = tempDoc.GetElementsByTagName("HistoryIncorrectly");
                             }
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -720,7 +720,7 @@ namespace Academy_Trivia.GameScreens
                         case "sports":
                             temp = tempDoc.GetElementsByTagName("SportsQuestions");
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -733,7 +733,7 @@ namespace Academy_Trivia.GameScreens
                                 temp = tempDoc.GetElementsByTagName("SportsIncorrectly");
                             }
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
                             break;
@@ -741,7 +741,7 @@ namespace Academy_Trivia.GameScreens
                         case "academy":
                             temp = tempDoc.GetElementsByTagName("AcademyQuestions");
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -754,7 +754,7 @@ namespace Academy_Trivia.GameScreens
                                 temp = tempDoc.GetElementsByTagName("AcademyIncorrectly");
                             }
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
                             break;
@@ -762,7 +762,7 @@ namespace Academy_Trivia.GameScreens
                         case "entertainment":
                             temp = tempDoc.GetElementsByTagName("EntertainmentQuestions");
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -775,7 +775,7 @@ namespace Academy_Trivia.GameScreens
                                 temp = tempDoc.GetElementsByTagName("EntertainmentIncorrectly");
                             }
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -784,7 +784,7 @@ namespace Academy_Trivia.GameScreens
                         case "art":
                             temp = tempDoc.GetElementsByTagName("ArtQuestions");
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -797,7 +797,7 @@ namespace Academy_Trivia.GameScreens
                                 temp = tempDoc.GetElementsByTagName("ArtIncorrectly");
                             }
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -806,7 +806,7 @@ namespace Academy_Trivia.GameScreens
                         case "books":
                             temp = tempDoc.GetElementsByTagName("BooksQuestions");
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -819,7 +819,7 @@ namespace Academy_Trivia.GameScreens
                                 temp = tempDoc.GetElementsByTagName("BooksIncorrectly");
                             }
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -828,7 +828,7 @@ namespace Academy_Trivia.GameScreens
                         case "geography":
                             temp = tempDoc.GetElementsByTagName("GeographyQuestions");
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -841,7 +841,7 @@ namespace Academy_Trivia.GameScreens
                                 temp = tempDoc.GetElementsByTagName("GeographyIncorrectly");
                             }
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -850,7 +850,7 @@ namespace Academy_Trivia.GameScreens
                         case "science":
                             temp = tempDoc.GetElementsByTagName("ScienceQuestions");
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -863,7 +863,7 @@ namespace Academy_Trivia.GameScreens
                                 temp = tempDoc.GetElementsByTagName("ScienceIncorrectly");
                             }
 
-                            tempInt = (Convert.ToInt32(temp[0].InnerText));
+                            tempInt = Convert.ToInt32(temp[0].InnerText);
                             tempInt++;
                             temp[0].InnerText = Convert.ToString(tempInt);
 
@@ -1572,7 +1572,7 @@ namespace Academy_Trivia.GameScreens
                                 {
                                     heightOffset = 30;
                                     widthOffset = 0;
-                                    foreach (var qlc in linesCorrect)
+                                    foreach (var line in linesCorrect)
                                     {
                                         heightOffset += 18;
                                         correctOffset.Add(new Vector2(widthOffset, heightOffset));
@@ -1614,7 +1614,7 @@ namespace Academy_Trivia.GameScreens
                                 {
                                     heightOffset = 30;
                                     widthOffset = 0;
-                                    foreach (var q1 in linesWrong1)
+                                    foreach (var line in linesWrong1)
                                     {
                                         heightOffset += 18;
                                         wrong1Offset.Add(new Vector2(widthOffset, heightOffset));
@@ -1657,7 +1657,7 @@ namespace Academy_Trivia.GameScreens
                                 {
                                     heightOffset = 30;
                                     widthOffset = 0;
-                                    foreach (var q2 in linesWrong2)
+                                    foreach (var line in linesWrong2)
                                     {
                                         heightOffset += 18;
                                         wrong2Offset.Add(new Vector2(widthOffset, heightOffset));
@@ -1700,7 +1700,7 @@ namespace Academy_Trivia.GameScreens
                                 {
                                     heightOffset = 30;
                                     widthOffset = 0;
-                                    foreach (var q3 in linesWrong3)
+                                    foreach (var line in linesWrong3)
                                     {
                                         heightOffset += 18;
                                         wrong3Offset.Add(new Vector2(widthOffset, heightOffset));
@@ -2392,10 +2392,10 @@ namespace Academy_Trivia.GameScreens
                     {
                         if (points > 0)
                         {
-                            delayTimer = (100);
+                            delayTimer = 100;
                             // Per-frame turn of the answer stopwatch hand, based on the 100-frame
                             // delay.
-                            adjustedStopwatchTimer = (1.01583511557f / delayTimer);
+                            adjustedStopwatchTimer = 1.01583511557f / delayTimer;
 
                             if (counterTimer >= delayTimer)
                             {
@@ -2403,7 +2403,7 @@ namespace Academy_Trivia.GameScreens
                                 {
                                     if (!loggedOut && !Guide.IsVisible && !deviceError)
                                     {
-                                        points += (-1);
+                                        points -= 1;
                                     }
                                 }
                                 else 
@@ -2419,12 +2419,12 @@ namespace Academy_Trivia.GameScreens
                                         {
                                             if (!loggedOut && !Guide.IsVisible && !deviceError)
                                             {
-                                                points += (-1);
+                                                points -= 1;
                                             }
                                         }
                                         else
                                         {
-                                            delayTimer = (25);
+                                            delayTimer = 25;
                                             if (lastChanceTimer >= delayTimer)
                                             {
                                                 points = 0;
@@ -2497,7 +2497,7 @@ namespace Academy_Trivia.GameScreens
 
                     if (!loggedOut && !Guide.IsVisible && !deviceError)
                     {
-                        power = (power + (-1));
+                        power -= 1;
                     }
                     if (!loggedOut && !Guide.IsVisible && !deviceError)
                     {
@@ -2957,7 +2957,7 @@ namespace Academy_Trivia.GameScreens
                 {
                     if (!loggedOut && !Guide.IsVisible && !deviceError)
                     {
-                        power = (power + (-1));
+                        power -= 1;
                     }
                     if (!loggedOut && !Guide.IsVisible && !deviceError)
                     {
@@ -3189,7 +3189,7 @@ namespace Academy_Trivia.GameScreens
             // shown again.
             if (deviceError)
             {
-                spriteBatch.Draw(Game1.deviceError2, Game1.questionCardPos + new Vector2(0, 0), Color.White);
+                spriteBatch.Draw(Game1.deviceError2, Game1.questionCardPos, Color.White);
                 counterError++;
 
                 if (counterError > 500)
