@@ -132,8 +132,8 @@ namespace Academy_Trivia.GameScreens
 
                 // Both cards sit at their resting offsets, the question's up left and the answers'
                 // down right.
-                offsetX = new Vector2(230, 90);
-                offsetY = new Vector2(-230, -90);
+                answerCardOffset = new Vector2(230, 90);
+                questionCardOffset = new Vector2(-230, -90);
 
                 GameScreen.go = false;
             }
@@ -211,10 +211,10 @@ namespace Academy_Trivia.GameScreens
                 }
             }
 
-            spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + offsetY, cardColor1);
-            spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetY, cardColor1);
-            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetY, null, cardColor1, doAnswerTimer ? stopwatchQuestionTimer2 : doQuestionTimer ? stopwatchQuestionTimer3 : stopwatchQuestionTimer1, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
-            spriteBatch.DrawString(ScreenManager.spriteFont, q.Substring(0, questionDelay), Game1.questionPos + offsetY, cardColor2);
+            spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + questionCardOffset, cardColor1);
+            spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + questionCardOffset, cardColor1);
+            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + questionCardOffset, null, cardColor1, doAnswerTimer ? stopwatchQuestionTimer2 : doQuestionTimer ? stopwatchQuestionTimer3 : stopwatchQuestionTimer1, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+            spriteBatch.DrawString(ScreenManager.spriteFont, q.Substring(0, questionDelay), Game1.questionPos + questionCardOffset, cardColor2);
 
             #endregion
 
@@ -313,17 +313,17 @@ namespace Academy_Trivia.GameScreens
                     string[] lines = i + 1 == answerPos ? linesCorrect : linesWrong[(answersRandom + w++) % 3];
                     Texture2D button = i + 1 == answerPos && stage4 ? Game1.answerCorrect : missed[i] ? Game1.answerGreyed : Game1.answerButton;
 
-                    spriteBatch.Draw(button, buttonPos[i] + offsetX, cardColor1);
+                    spriteBatch.Draw(button, buttonPos[i] + answerCardOffset, cardColor1);
 
                     // Each line is centred on the button.
                     for (int l = 0; l < lines.Length - 1; l++)
                     {
-                        spriteBatch.DrawString(ScreenManager.spriteFont, lines[l], buttonPos[i] + offsetX + new Vector2((button.Width - ScreenManager.spriteFont.MeasureString(lines[l]).X) / 2, (button.Height - (lines.Length - 1 - 2 * l) * ScreenManager.spriteFont.LineSpacing) / 2), cardColor2);
+                        spriteBatch.DrawString(ScreenManager.spriteFont, lines[l], buttonPos[i] + answerCardOffset + new Vector2((button.Width - ScreenManager.spriteFont.MeasureString(lines[l]).X) / 2, (button.Height - (lines.Length - 1 - 2 * l) * ScreenManager.spriteFont.LineSpacing) / 2), cardColor2);
                     }
 
                     if (i + 1 == answerPos && answered)
                     {
-                        spriteBatch.Draw(Game1.correct, buttonPos[i] + offsetX + new Vector2(-60, 20), cardColor1);
+                        spriteBatch.Draw(Game1.correct, buttonPos[i] + answerCardOffset + new Vector2(-60, 20), cardColor1);
                     }
                 }
             }

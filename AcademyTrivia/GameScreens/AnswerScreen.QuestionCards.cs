@@ -22,10 +22,10 @@ namespace Academy_Trivia.GameScreens
         Random random = new Random();
         XmlWriterSettings settings = new XmlWriterSettings();
         /// <summary>
-        /// offsetY and offsetX are exact negatives of each other.
+        /// questionCardOffset and answerCardOffset are exact negatives of each other.
         /// </summary>
-        Vector2 offsetY = new Vector2(-2.5f, -1f);
-        Vector2 offsetX = new Vector2(2.5f, 1f);
+        Vector2 questionCardOffset = new Vector2(-2.5f, -1f);
+        Vector2 answerCardOffset = new Vector2(2.5f, 1f);
         XmlDocument tempDoc = new XmlDocument();
         int bgSelect = 1;
     }

@@ -1228,20 +1228,20 @@ namespace Academy_Trivia.GameScreens
                     case 1:
                         // The burst is centred on the correct answer's button, adjusted by the
                         // screen offset and shifted 60 pixels up and to the left.
-                        ParticlesTwo.emitx = (int)Game1.answerButtonPos1.X + (int)offsetX.X - 60;
-                        ParticlesTwo.emity = (int)Game1.answerButtonPos1.Y + (int)offsetX.Y - 60;
+                        ParticlesTwo.emitx = (int)Game1.answerButtonPos1.X + (int)answerCardOffset.X - 60;
+                        ParticlesTwo.emity = (int)Game1.answerButtonPos1.Y + (int)answerCardOffset.Y - 60;
                         break;
                     case 2:
-                        ParticlesTwo.emitx = (int)Game1.answerButtonPos2.X + (int)offsetX.X - 60;
-                        ParticlesTwo.emity = (int)Game1.answerButtonPos2.Y + (int)offsetX.Y - 60;
+                        ParticlesTwo.emitx = (int)Game1.answerButtonPos2.X + (int)answerCardOffset.X - 60;
+                        ParticlesTwo.emity = (int)Game1.answerButtonPos2.Y + (int)answerCardOffset.Y - 60;
                         break;
                     case 3:
-                        ParticlesTwo.emitx = (int)Game1.answerButtonPos3.X + (int)offsetX.X - 60;
-                        ParticlesTwo.emity = (int)Game1.answerButtonPos3.Y + (int)offsetX.Y - 60;
+                        ParticlesTwo.emitx = (int)Game1.answerButtonPos3.X + (int)answerCardOffset.X - 60;
+                        ParticlesTwo.emity = (int)Game1.answerButtonPos3.Y + (int)answerCardOffset.Y - 60;
                         break;
                     case 4:
-                        ParticlesTwo.emitx = (int)Game1.answerButtonPos4.X + (int)offsetX.X - 60;
-                        ParticlesTwo.emity = (int)Game1.answerButtonPos4.Y + (int)offsetX.Y - 60;
+                        ParticlesTwo.emitx = (int)Game1.answerButtonPos4.X + (int)answerCardOffset.X - 60;
+                        ParticlesTwo.emity = (int)Game1.answerButtonPos4.Y + (int)answerCardOffset.Y - 60;
                         break;
                 }
 

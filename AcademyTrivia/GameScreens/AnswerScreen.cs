@@ -191,8 +191,8 @@ namespace Academy_Trivia.GameScreens
         int tempLowestScore = 0;
         int lowestScore = 0;
         int playerWithLowestScore = 0;
-        Vector2 tempOffsetX;
-        Vector2 tempOffsetY;
+        Vector2 answerCardStep;
+        Vector2 questionCardStep;
 
         int counterError = 0;
 

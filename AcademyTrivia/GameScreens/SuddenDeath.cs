@@ -33,8 +33,8 @@ namespace Academy_Trivia.GameScreens
         int answersRandom;
         String q;
 
-        private Vector2 offsetY = new Vector2(-2.5f, -1f);  //Vector position of the question and its answers
-        private Vector2 offsetX = new Vector2(2.5f, 1);     //Vector position of the question and its answers
+        private Vector2 questionCardOffset = new Vector2(-2.5f, -1f);  //Vector position of the question and its answers
+        private Vector2 answerCardOffset = new Vector2(2.5f, 1);     //Vector position of the question and its answers
 
         int length;
         float heightOffset;
@@ -90,8 +90,8 @@ namespace Academy_Trivia.GameScreens
         float stopwatchQuestionTimer3;
         float adjustedStopwatchTimer;
 
-        private Vector2 tempOffsetX;
-        private Vector2 tempOffsetY;
+        private Vector2 answerCardStep;
+        private Vector2 questionCardStep;
 
         int catSelect;
 
@@ -998,10 +998,10 @@ namespace Academy_Trivia.GameScreens
                 }
 
                 // Turn order for buzzing in: only once the answer card has finished moving
-                // (offsetX.X == 230) and no result is on screen. The first slot, 0 to 3, that is
+                // (answerCardOffset.X == 230) and no result is on screen. The first slot, 0 to 3, that is
                 // not eliminated, is allowed to continue and is signed in takes control. Its own
                 // flag is cleared and the others are set, so control rotates.
-                if (!buzzedIn && !answered && offsetX.X == 230 && !waitForDelay)
+                if (!buzzedIn && !answered && answerCardOffset.X == 230 && !waitForDelay)
                 {   
                     if (!gamer0Invalid && gamer0continue && Game1.gamer[0] != null)
                     {
@@ -1107,7 +1107,7 @@ namespace Academy_Trivia.GameScreens
                     // or X is position 2, Right or B is position 3, and Down or A is position 4.
                     if (ScreenManager.gamepad[controllingGamer].DpadUp || ScreenManager.gamepad[controllingGamer].YButton || ScreenManager.gamepad[controllingGamer].Up)
                     {
-                        if (offsetX.X == 230 && buzzedIn && !GameScreen.go)
+                        if (answerCardOffset.X == 230 && buzzedIn && !GameScreen.go)
                         {
                             // A right answer banks the current points. The result stays on screen
                             // until counterTimer passes delayTimer, which is set to 300.
@@ -1137,7 +1137,7 @@ namespace Academy_Trivia.GameScreens
                     }
                     else if (ScreenManager.gamepad[controllingGamer].DpadLeft || ScreenManager.gamepad[controllingGamer].XButton || ScreenManager.gamepad[controllingGamer].Left)
                     {
-                        if (offsetX.X == 230 && buzzedIn && !GameScreen.go)
+                        if (answerCardOffset.X == 230 && buzzedIn && !GameScreen.go)
                         {
                             if (answerPos == 2)
                             {
@@ -1165,7 +1165,7 @@ namespace Academy_Trivia.GameScreens
                     }
                     else if (ScreenManager.gamepad[controllingGamer].DpadRight || ScreenManager.gamepad[controllingGamer].BButton || ScreenManager.gamepad[controllingGamer].Right)
                     {
-                        if (offsetX.X == 230 && buzzedIn && !GameScreen.go)
+                        if (answerCardOffset.X == 230 && buzzedIn && !GameScreen.go)
                         {
                             if (answerPos == 3)
                             {
@@ -1193,7 +1193,7 @@ namespace Academy_Trivia.GameScreens
                     }
                     else if (ScreenManager.gamepad[controllingGamer].DpadDown || ScreenManager.gamepad[controllingGamer].AButton || ScreenManager.gamepad[controllingGamer].Down)
                     {
-                        if (offsetX.X == 230 && buzzedIn && !GameScreen.go)
+                        if (answerCardOffset.X == 230 && buzzedIn && !GameScreen.go)
                         {
                             if (answerPos == 4)
                             {
@@ -1251,7 +1251,7 @@ namespace Academy_Trivia.GameScreens
                 // The ticking clock plays only while an answer is pending on the settled card and
                 // before the exit wipe. At any other time it is disposed, so the next question
                 // gets a fresh cue.
-                if (doAnswerTimer && offsetX.X == 230 && !answered && !TransitionScreen.goExitScreenWipe)
+                if (doAnswerTimer && answerCardOffset.X == 230 && !answered && !TransitionScreen.goExitScreenWipe)
                 {
                     if (Game1.clockFast.IsDisposed)
                     {
@@ -1765,10 +1765,10 @@ namespace Academy_Trivia.GameScreens
                     stopwatchQuestionTimer2 = 0;
                     stopwatchQuestionTimer3 = 0;
 
-                    // Both cards start at their resting offsets, so offsetX.X == 230 holds at once
+                    // Both cards start at their resting offsets, so answerCardOffset.X == 230 holds at once
                     // and buzzing in is possible straight away.
-                    offsetX = new Vector2(230, 90);
-                    offsetY = new Vector2(-230, -90);
+                    answerCardOffset = new Vector2(230, 90);
+                    questionCardOffset = new Vector2(-230, -90);
 
                     // Frames left on the question countdown. It goes down by one each active
                     // frame, and the question times out at zero.
@@ -1828,11 +1828,11 @@ namespace Academy_Trivia.GameScreens
             {
                 if (answerCardActive)
                 {
-                    if (offsetX.X < 230)
+                    if (answerCardOffset.X < 230)
                     {
-                        spriteBatch.Draw(Game1.answerCard, Game1.questionCardPos + offsetX, Color.White); //Animation 3
-                        spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetX, Color.White);
-                        spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetX, null, Color.White, 0, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(Game1.answerCard, Game1.questionCardPos + answerCardOffset, Color.White); //Animation 3
+                        spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + answerCardOffset, Color.White);
+                        spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + answerCardOffset, null, Color.White, 0, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
 
                         switch (answersRandom)    //Randomize positioning of the questions
                         {
@@ -2150,7 +2150,7 @@ namespace Academy_Trivia.GameScreens
                             // positions 3 and 4, never the correct one. For example, correct 3
                             // crosses out 1 and 4. It applies only while nothing is crossed out
                             // yet, and it is then used up by setting the bonus to "None".
-                            if (offsetX.X < 230 && buzzedIn && !missedAnswer1 && !missedAnswer2 && !missedAnswer3 && !missedAnswer4)
+                            if (answerCardOffset.X < 230 && buzzedIn && !missedAnswer1 && !missedAnswer2 && !missedAnswer3 && !missedAnswer4)
                             {
                                 if (answerPos != 1)
                                 {
@@ -2174,18 +2174,18 @@ namespace Academy_Trivia.GameScreens
                             }
                         }
                         
-                        spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + offsetY, Color.White); //Animation 4
-                        spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetY, Color.White);
-                        spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetY, null, Color.White, stopwatchQuestionTimer1, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + questionCardOffset, Color.White); //Animation 4
+                        spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + questionCardOffset, Color.White);
+                        spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + questionCardOffset, null, Color.White, stopwatchQuestionTimer1, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                         if (answered)
                         {
-                            spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + offsetY, Color.Black);
+                            spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + questionCardOffset, Color.Black);
                         }
                         else
                         {
                             // Typewriter effect: questionDelay is how many characters are shown so
                             // far. It must never exceed q.Length or Substring throws.
-                            spriteBatch.DrawString(ScreenManager.spriteFont, q.Substring(0, questionDelay), Game1.questionPos + offsetY, Color.Black);
+                            spriteBatch.DrawString(ScreenManager.spriteFont, q.Substring(0, questionDelay), Game1.questionPos + questionCardOffset, Color.Black);
                         }
 
                         if (questionDelay < q.Length && !displayAnswers)
@@ -2221,126 +2221,126 @@ namespace Academy_Trivia.GameScreens
                     }
                     else
                     {
-                        spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + offsetY, Color.White);
-                        spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetY, Color.White);
+                        spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + questionCardOffset, Color.White);
+                        spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + questionCardOffset, Color.White);
 
                         // The question stopwatch hand turns only while the countdown runs and
                         // stops at zero once the question has timed out.
                         if (startQuestionCountdown && !nooneAnswered)
                         {
-                            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetY, null, Color.White, stopwatchQuestionTimer1, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f); //FOLLOW THESE TWO, IF CHANGED ALSO CHANGE IN PLAYER DRAW
+                            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + questionCardOffset, null, Color.White, stopwatchQuestionTimer1, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f); //FOLLOW THESE TWO, IF CHANGED ALSO CHANGE IN PLAYER DRAW
                         }
                         else
                         {
-                            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetY, null, Color.White, 0, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + questionCardOffset, null, Color.White, 0, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                         }
 
-                        spriteBatch.Draw(Game1.answerCard, Game1.questionCardPos + offsetX, Color.White);
-                        spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetX, Color.White);
+                        spriteBatch.Draw(Game1.answerCard, Game1.questionCardPos + answerCardOffset, Color.White);
+                        spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + answerCardOffset, Color.White);
 
                         // A cross marks a position that was picked wrongly or removed by 50-50. A
                         // tick marks the correct position once an answer is in, or after a
                         // timeout.
                         if (missedAnswer1)
                         {
-                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + offsetX + new Vector2(-60, 20), Color.White);
-                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + offsetX + new Vector2(-107, 20), Color.White);
+                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-107, 20), Color.White);
                         }
                         else if (answerPos == 1 && answered || nooneAnswered && answerPos == 1)
                         {
-                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + offsetX + new Vector2(-60, 20), Color.White);
-                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + offsetX + new Vector2(-107, 20), Color.White);
+                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-107, 20), Color.White);
                         }
                         if (missedAnswer2)
                         {
-                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + offsetX + new Vector2(-60, 20), Color.White);
-                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + offsetX + new Vector2(-107, 20), Color.White);
+                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-107, 20), Color.White);
                         }
                         else if (answerPos == 2 && answered || nooneAnswered && answerPos == 2)
                         {
-                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + offsetX + new Vector2(-60, 20), Color.White);
-                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + offsetX + new Vector2(-107, 20), Color.White);
+                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-107, 20), Color.White);
                         }
                         if (missedAnswer3)
                         {
-                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + offsetX + new Vector2(-60, 20), Color.White);
-                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + offsetX + new Vector2(-107, 20), Color.White);
+                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-107, 20), Color.White);
                         }
                         else if (answerPos == 3 && answered || nooneAnswered && answerPos == 3)
                         {
-                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + offsetX + new Vector2(-60, 20), Color.White);
-                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + offsetX + new Vector2(-107, 20), Color.White);
+                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-107, 20), Color.White);
                         }
                         if (missedAnswer4)
                         {
-                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + offsetX + new Vector2(-60, 20), Color.White);
-                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + offsetX + new Vector2(-107, 20), Color.White);
+                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                            spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-107, 20), Color.White);
                         }
                         else if (answerPos == 4 && answered || nooneAnswered && answerPos == 4)
                         {
-                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + offsetX + new Vector2(-60, 20), Color.White);
-                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + offsetX + new Vector2(-107, 20), Color.White);
+                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                            spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-107, 20), Color.White);
                         }
 
                         if (!doAnswerTimer)
                         {
-                            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetX, null, Color.White, 0, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + answerCardOffset, null, Color.White, 0, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                         }
                         else
                         {
-                            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetX, null, Color.White, stopwatchQuestionTimer2, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + answerCardOffset, null, Color.White, stopwatchQuestionTimer2, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                         }
-                        spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + offsetY, Color.Black);
+                        spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + questionCardOffset, Color.Black);
                     }
                 }
                 else //Grow card back to position without answer choices
                 {
-                    spriteBatch.Draw(Game1.answerCard, Game1.questionCardPos + offsetX, Color.White); //Animation 2
-                    spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetX, Color.White);
+                    spriteBatch.Draw(Game1.answerCard, Game1.questionCardPos + answerCardOffset, Color.White); //Animation 2
+                    spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + answerCardOffset, Color.White);
 
                     if (missedAnswer1)
                     {
-                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + offsetX + new Vector2(-60, 20), Color.White);
-                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + offsetX + new Vector2(-107, 20), Color.White);
+                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-107, 20), Color.White);
                     }
                     else if (answerPos == 1 && answered)
                     {
-                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + offsetX + new Vector2(-60, 20), Color.White);
-                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + offsetX + new Vector2(-107, 20), Color.White);
+                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-107, 20), Color.White);
                     }
                     if (missedAnswer2)
                     {
-                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + offsetX + new Vector2(-60, 20), Color.White);
-                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + offsetX + new Vector2(-107, 20), Color.White);
+                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-107, 20), Color.White);
                     }
                     else if (answerPos == 2 && answered)
                     {
-                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + offsetX + new Vector2(-60, 20), Color.White);
-                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + offsetX + new Vector2(-107, 20), Color.White);
+                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-107, 20), Color.White);
                     }
                     if (missedAnswer3)
                     {
-                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + offsetX + new Vector2(-60, 20), Color.White);
-                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + offsetX + new Vector2(-107, 20), Color.White);
+                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-107, 20), Color.White);
                     }
                     else if (answerPos == 3 && answered)
                     {
-                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + offsetX + new Vector2(-60, 20), Color.White);
-                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + offsetX + new Vector2(-107, 20), Color.White);
+                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-107, 20), Color.White);
                     }
                     if (missedAnswer4)
                     {
-                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + offsetX + new Vector2(-60, 20), Color.White);
-                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + offsetX + new Vector2(-107, 20), Color.White);
+                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                        spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-107, 20), Color.White);
                     }
                     else if (answerPos == 4 && answered)
                     {
-                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + offsetX + new Vector2(-60, 20), Color.White);
-                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + offsetX + new Vector2(-107, 20), Color.White);
+                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                        spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-107, 20), Color.White);
                     }
 
-                    spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + offsetY, Color.White);
-                    spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetY, Color.White);
+                    spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + questionCardOffset, Color.White);
+                    spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + questionCardOffset, Color.White);
                     if (questionDelay < q.Length && !displayAnswers)
                     {
                         if (!loggedOut && !Guide.IsVisible && !deviceError)
@@ -2363,7 +2363,7 @@ namespace Academy_Trivia.GameScreens
                         //If the question comes back up in the correct answer card, show the question the whole time
                         if ((missedAnswer1 || missedAnswer2 || missedAnswer3 || missedAnswer4) && GameScreen.currentBonus != "BonusUsed" || noAnswerEntered)
                         {
-                            spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + offsetY, Color.Black);
+                            spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + questionCardOffset, Color.Black);
                             questionDrawn = true;
                         }
                     }
@@ -2374,11 +2374,11 @@ namespace Academy_Trivia.GameScreens
 
                     if (answered)
                     {
-                        spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + offsetY, Color.Black);
+                        spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + questionCardOffset, Color.Black);
                     }
                     else if (!questionDrawn)
                     {
-                        spriteBatch.DrawString(ScreenManager.spriteFont, q.Substring(0, questionDelay), Game1.questionPos + offsetY, Color.Black);
+                        spriteBatch.DrawString(ScreenManager.spriteFont, q.Substring(0, questionDelay), Game1.questionPos + questionCardOffset, Color.Black);
                     }
                 }
 
@@ -2386,7 +2386,7 @@ namespace Academy_Trivia.GameScreens
                 // point per frame from 500 down to 199, about 300 frames. Then 1 point every 3
                 // frames down to 100, about 300 frames. Then 25 more three-frame steps, 75 frames,
                 // before points drop to 0.
-                if (doAnswerTimer && offsetX.X == 230 && !GameScreen.go)
+                if (doAnswerTimer && answerCardOffset.X == 230 && !GameScreen.go)
                 {
                     if (!answered)
                     {
@@ -2570,75 +2570,75 @@ namespace Academy_Trivia.GameScreens
                 if (answerCardActive && correctOffset[0].X < 230 && !loggedOut)
                 {
                     #region Animate the Cards and Questions
-                    if (offsetY.X > -25)
+                    if (questionCardOffset.X > -25)
                     {
-                        tempOffsetY = new Vector2(-1.25f, -0.5f);
+                        questionCardStep = new Vector2(-1.25f, -0.5f);
                     }
-                    else if (offsetY.X <= -25 && offsetY.X >= -225)
+                    else if (questionCardOffset.X <= -25 && questionCardOffset.X >= -225)
                     {
-                        tempOffsetY = new Vector2(-2.5f, -1f);
-                    }
-                    else
-                    {
-                        tempOffsetY = new Vector2(-1.25f, -0.5f);
-                    }
-
-                    if (offsetY.X < -230)
-                    {
-                        offsetY.X = -230;
-                    }
-                    if (offsetY.Y < -90)
-                    {
-                        offsetY.Y = -90;
-                    }
-
-                    if (offsetX.X < 25)
-                    {
-                        tempOffsetX = new Vector2(1.25f, 0.5f);
-                    }
-                    else if (offsetX.X >= 25 && offsetX.X < 225)
-                    {
-                        tempOffsetX = new Vector2(2.5f, 1f);
+                        questionCardStep = new Vector2(-2.5f, -1f);
                     }
                     else
                     {
-                        tempOffsetX = new Vector2(1.25f, 0.5f);
+                        questionCardStep = new Vector2(-1.25f, -0.5f);
                     }
 
-                    if (offsetX.X > 230)
+                    if (questionCardOffset.X < -230)
                     {
-                        offsetX.X = 230;
+                        questionCardOffset.X = -230;
                     }
-                    if (offsetX.Y > 90)
+                    if (questionCardOffset.Y < -90)
                     {
-                        offsetX.Y = 90;
+                        questionCardOffset.Y = -90;
                     }
 
-                    offsetX += tempOffsetX; //Animation 1
-                    offsetY += tempOffsetY;
+                    if (answerCardOffset.X < 25)
+                    {
+                        answerCardStep = new Vector2(1.25f, 0.5f);
+                    }
+                    else if (answerCardOffset.X >= 25 && answerCardOffset.X < 225)
+                    {
+                        answerCardStep = new Vector2(2.5f, 1f);
+                    }
+                    else
+                    {
+                        answerCardStep = new Vector2(1.25f, 0.5f);
+                    }
+
+                    if (answerCardOffset.X > 230)
+                    {
+                        answerCardOffset.X = 230;
+                    }
+                    if (answerCardOffset.Y > 90)
+                    {
+                        answerCardOffset.Y = 90;
+                    }
+
+                    answerCardOffset += answerCardStep; //Animation 1
+                    questionCardOffset += questionCardStep;
 
                     for (int i = 0; i < correctOffset.Count - 1; i++)
                     {
-                        correctOffset[i] = correctOffset[i] + tempOffsetX;
+                        correctOffset[i] = correctOffset[i] + answerCardStep;
                     }
                     for (int i = 0; i < wrong1Offset.Count - 1; i++)
                     {
-                        wrong1Offset[i] = wrong1Offset[i] + tempOffsetX;
+                        wrong1Offset[i] = wrong1Offset[i] + answerCardStep;
                     }
                     for (int i = 0; i < wrong2Offset.Count - 1; i++)
                     {
-                        wrong2Offset[i] = wrong2Offset[i] + tempOffsetX;
+                        wrong2Offset[i] = wrong2Offset[i] + answerCardStep;
                     }
                     for (int i = 0; i < wrong3Offset.Count - 1; i++)
                     {
-                        wrong3Offset[i] = wrong3Offset[i] + tempOffsetX;
+                        wrong3Offset[i] = wrong3Offset[i] + answerCardStep;
                     }
                     #endregion
                 }
 
                 // Answers are drawn at their final positions once the card has settled, and also
                 // while a new question is pending, so they do not vanish during the change.
-                if (offsetX.X >= 230 || GameScreen.go)
+                if (answerCardOffset.X >= 230 || GameScreen.go)
                 {
                     switch (answersRandom) //Randomize positioning of the questions
                     {
@@ -2980,21 +2980,21 @@ namespace Academy_Trivia.GameScreens
                 {
                     // Each category title is drawn with its own x offset so that titles of
                     // different lengths line up on the card.
-                    case "history": spriteBatch.DrawString(ScreenManager.spriteFont28, "History & Culture", Game1.questionPos + offsetY + new Vector2(65, -41), Color.White); //Question is 55, offsetY is 35
-                        break;                                                                                                          //Category name offsetY is 9
-                    case "sports": spriteBatch.DrawString(ScreenManager.spriteFont28, "Sports & Games", Game1.questionPos + offsetY + new Vector2(115, -41), Color.White);
+                    case "history": spriteBatch.DrawString(ScreenManager.spriteFont28, "History & Culture", Game1.questionPos + questionCardOffset + new Vector2(65, -41), Color.White); //Question is 55, questionCardOffset is 35
+                        break;                                                                                                          //Category name questionCardOffset is 9
+                    case "sports": spriteBatch.DrawString(ScreenManager.spriteFont28, "Sports & Games", Game1.questionPos + questionCardOffset + new Vector2(115, -41), Color.White);
                         break;
-                    case "academy": spriteBatch.DrawString(ScreenManager.spriteFont28, "The Academy", Game1.questionPos + offsetY + new Vector2(140, -41), Color.White);
+                    case "academy": spriteBatch.DrawString(ScreenManager.spriteFont28, "The Academy", Game1.questionPos + questionCardOffset + new Vector2(140, -41), Color.White);
                         break;
-                    case "entertainment": spriteBatch.DrawString(ScreenManager.spriteFont28, "Entertainment", Game1.questionPos + offsetY + new Vector2(120, -41), Color.White);
+                    case "entertainment": spriteBatch.DrawString(ScreenManager.spriteFont28, "Entertainment", Game1.questionPos + questionCardOffset + new Vector2(120, -41), Color.White);
                         break;
-                    case "art": spriteBatch.DrawString(ScreenManager.spriteFont28, "Art & Artists", Game1.questionPos + offsetY + new Vector2(120, -41), Color.White);
+                    case "art": spriteBatch.DrawString(ScreenManager.spriteFont28, "Art & Artists", Game1.questionPos + questionCardOffset + new Vector2(120, -41), Color.White);
                         break;
-                    case "books": spriteBatch.DrawString(ScreenManager.spriteFont28, "Books & Authors", Game1.questionPos + offsetY + new Vector2(95, -41), Color.White);
+                    case "books": spriteBatch.DrawString(ScreenManager.spriteFont28, "Books & Authors", Game1.questionPos + questionCardOffset + new Vector2(95, -41), Color.White);
                         break;
-                    case "geography": spriteBatch.DrawString(ScreenManager.spriteFont28, "Geography", Game1.questionPos + offsetY + new Vector2(160, -41), Color.White);
+                    case "geography": spriteBatch.DrawString(ScreenManager.spriteFont28, "Geography", Game1.questionPos + questionCardOffset + new Vector2(160, -41), Color.White);
                         break;
-                    case "science": spriteBatch.DrawString(ScreenManager.spriteFont28, "Science", Game1.questionPos + offsetY + new Vector2(190, -41), Color.White);
+                    case "science": spriteBatch.DrawString(ScreenManager.spriteFont28, "Science", Game1.questionPos + questionCardOffset + new Vector2(190, -41), Color.White);
                         break;
                 }
             }

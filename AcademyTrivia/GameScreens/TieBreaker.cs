@@ -60,8 +60,8 @@ namespace Academy_Trivia
             List<Vector2> wrong2Offset = new List<Vector2>();
             List<Vector2> wrong3Offset = new List<Vector2>();
 
-            Vector2 offsetY = new Vector2(-2.5f, -1);
-            Vector2 offsetX = new Vector2(2.5f, 1);
+            Vector2 questionCardOffset = new Vector2(-2.5f, -1);
+            Vector2 answerCardOffset = new Vector2(2.5f, 1);
             
             string correct;
             string wrong1;
@@ -88,8 +88,8 @@ namespace Academy_Trivia
 
             int power;
             int questionDelay;
-            Vector2 tempOffsetX;
-            Vector2 tempOffsetY;
+            Vector2 answerCardStep;
+            Vector2 questionCardStep;
             bool answerCardActive;
             int lastChanceTimer;
 
@@ -894,10 +894,10 @@ namespace Academy_Trivia
                         PauseScreen.controllingPlayer = 3;
                         ScreenManager.gameState = GameState.Pause;
                     }
-                    // The tick sound plays only while the answer card sits at rest (offsetX.X is
+                    // The tick sound plays only while the answer card sits at rest (answerCardOffset.X is
                     // exactly 230) and no one has answered. In every other state it is disposed,
                     // and a fresh cue is fetched the next time it is needed.
-                    if (doAnswerTimer == true && offsetX.X == 230 && answered == false)
+                    if (doAnswerTimer == true && answerCardOffset.X == 230 && answered == false)
                     {
                         if (Game1.clockFast.IsDisposed == true)
                         {
@@ -1353,8 +1353,8 @@ namespace Academy_Trivia
                             // The cards start at their rest offsets (230,90) and (-230,-90). The
                             // text offsets get the same (230,90) so the answers line up with the
                             // answer card.
-                            offsetX = new Vector2(230, 90);
-                            offsetY = new Vector2(-230, -90);
+                            answerCardOffset = new Vector2(230, 90);
+                            questionCardOffset = new Vector2(-230, -90);
                             power = 650;
                             points = 500;
                             answerCardActive = true;
@@ -1380,82 +1380,82 @@ namespace Academy_Trivia
                         }
                         if (GameScreen.go == false)
                         {
-                            spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + offsetY, Color.White);
-                            spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetY, Color.White);
+                            spriteBatch.Draw(Game1.questionCard, Game1.questionCardPos + questionCardOffset, Color.White);
+                            spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + questionCardOffset, Color.White);
                             if (startQuestionCountdown && !nooneAnswered)
                             {
-                                spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetY, null, Color.White, stopwatchQuestionTimer1, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + questionCardOffset, null, Color.White, stopwatchQuestionTimer1, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
                             else
                             {
-                                spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetY, null, Color.White, 0f, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + questionCardOffset, null, Color.White, 0f, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
 
-                            spriteBatch.Draw(Game1.answerCard, Game1.questionCardPos + offsetX, Color.White);
-                            spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + offsetX, Color.White);
+                            spriteBatch.Draw(Game1.answerCard, Game1.questionCardPos + answerCardOffset, Color.White);
+                            spriteBatch.Draw(Game1.stopwatch, Game1.stopwatchPos + answerCardOffset, Color.White);
                             if (missedAnswer1)
                             {
-                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + offsetX + new Vector2(-60, 20), Color.White);
-                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + offsetX + new Vector2(-107, 20), Color.White);
+                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-107, 20), Color.White);
                             }
                             else
                             {
                                 if ((answerPos == 1 && answered == true) || (nooneAnswered == true && answerPos == 1))
                                 {
-                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + offsetX + new Vector2(-60, 20), Color.White);
-                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + offsetX + new Vector2(-107, 20), Color.White);
+                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos1 + answerCardOffset + new Vector2(-107, 20), Color.White);
                                 }
                             }
                             if (missedAnswer2)
                             {
-                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + offsetX + new Vector2(-60, 20), Color.White);
-                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + offsetX + new Vector2(-107, 20), Color.White);
+                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-107, 20), Color.White);
                             }
                             else
                             {
                                 if ((answerPos == 2 && answered == true) || (nooneAnswered == true && answerPos == 2))
                                 {
-                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + offsetX + new Vector2(-60, 20), Color.White);
-                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + offsetX + new Vector2(-107, 20), Color.White);
+                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos2 + answerCardOffset + new Vector2(-107, 20), Color.White);
                                 }
                             }
                             if (missedAnswer3)
                             {
-                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + offsetX + new Vector2(-60, 20), Color.White);
-                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + offsetX + new Vector2(-107, 20), Color.White);
+                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-107, 20), Color.White);
                             }
                             else
                             {
                                 if ((answerPos == 3 && answered == true) || (nooneAnswered == true && answerPos == 3))
                                 {
-                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + offsetX + new Vector2(-60, 20), Color.White);
-                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + offsetX + new Vector2(-107, 20), Color.White);
+                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos3 + answerCardOffset + new Vector2(-107, 20), Color.White);
                                 }
                             }
                             if (missedAnswer4)
                             {
-                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + offsetX + new Vector2(-60, 20), Color.White);
-                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + offsetX + new Vector2(-107, 20), Color.White);
+                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                                spriteBatch.Draw(Game1.xMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-107, 20), Color.White);
                             }
                             else
                             {
                                 if ((answerPos == 4 && answered == true) || (nooneAnswered == true && answerPos == 4))
                                 {
-                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + offsetX + new Vector2(-60, 20), Color.White);
-                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + offsetX + new Vector2(-107, 20), Color.White);
+                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-60, 20), Color.White);
+                                    spriteBatch.Draw(Game1.checkMark, Game1.answerButtonPos4 + answerCardOffset + new Vector2(-107, 20), Color.White);
                                 }
                             }
                             if (doAnswerTimer == false)
                             {
-                                spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetX, null, Color.White, 0f, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + answerCardOffset, null, Color.White, 0f, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
                             else
                             {
-                                spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + offsetX, null, Color.White, stopwatchQuestionTimer2, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(Game1.stopwatchHand, Game1.stopwatchPos + new Vector2(48, 84) + answerCardOffset, null, Color.White, stopwatchQuestionTimer2, new Vector2(Game1.stopwatchHand.Width / 2, Game1.stopwatchHand.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
-                            spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + offsetY, Color.Black);
+                            spriteBatch.DrawString(ScreenManager.spriteFont, q, Game1.questionPos + questionCardOffset, Color.Black);
 
-                            if (doAnswerTimer == true && offsetX.X == 230 && GameScreen.go == false)
+                            if (doAnswerTimer == true && answerCardOffset.X == 230 && GameScreen.go == false)
                             {
                                 if (answered == false)
                                 {
@@ -1577,78 +1577,78 @@ namespace Academy_Trivia
                             // the card.
                             if (answerCardActive == true && correctOffset[0].X < 230 && loggedOut == false)
                             {
-                                if (offsetY.X > -25)
+                                if (questionCardOffset.X > -25)
                                 {
-                                    tempOffsetY = new Vector2(-1.25f, -.5f);
+                                    questionCardStep = new Vector2(-1.25f, -.5f);
                                 }
                                 else
                                 {
-                                    if (offsetY.X <= -25 && offsetY.X >= -225)
+                                    if (questionCardOffset.X <= -25 && questionCardOffset.X >= -225)
                                     {
-                                        tempOffsetY = new Vector2(-2.5f, -1);
+                                        questionCardStep = new Vector2(-2.5f, -1);
                                     }
                                     else
                                     {
-                                        tempOffsetY = new Vector2(-1.25f, -.5f);
+                                        questionCardStep = new Vector2(-1.25f, -.5f);
                                     }
                                 }
-                                if (offsetY.X < -230)
+                                if (questionCardOffset.X < -230)
                                 {
-                                    offsetY.X = -230;
+                                    questionCardOffset.X = -230;
                                 }
-                                if (offsetY.Y < -90)
+                                if (questionCardOffset.Y < -90)
                                 {
-                                    offsetY.Y = -90;
+                                    questionCardOffset.Y = -90;
                                 }
-                                if (offsetX.X < 25)
+                                if (answerCardOffset.X < 25)
                                 {
-                                    tempOffsetX = new Vector2(1.25f, .5f);
+                                    answerCardStep = new Vector2(1.25f, .5f);
                                 }
                                 else
                                 {
-                                    if (offsetX.X >= 25 && offsetX.X < 225)
+                                    if (answerCardOffset.X >= 25 && answerCardOffset.X < 225)
                                     {
-                                        tempOffsetX = new Vector2(2.5f, 1);
+                                        answerCardStep = new Vector2(2.5f, 1);
                                     }
                                     else
                                     {
-                                        tempOffsetX = new Vector2(1.25f, .5f);
+                                        answerCardStep = new Vector2(1.25f, .5f);
                                     }
                                 }
-                                if (offsetX.X > 230)
+                                if (answerCardOffset.X > 230)
                                 {
-                                    offsetX.X = 230;
+                                    answerCardOffset.X = 230;
                                 }
-                                if (offsetX.Y > 90)
+                                if (answerCardOffset.Y > 90)
                                 {
-                                    offsetX.Y = 90;
+                                    answerCardOffset.Y = 90;
                                 }
 
-                                offsetX += tempOffsetX;
-                                offsetY += tempOffsetY;
+                                answerCardOffset += answerCardStep;
+                                questionCardOffset += questionCardStep;
 
                                 for (int i = 0; i < correctOffset.Count - 1; i++)
                                 {
-                                    correctOffset[i] += tempOffsetX;
+                                    correctOffset[i] += answerCardStep;
                                 }
                                 for (int i = 0; i < wrong1Offset.Count - 1; i++)
                                 {
-                                    wrong1Offset[i] += tempOffsetX;
+                                    wrong1Offset[i] += answerCardStep;
                                 }
                                 for (int i = 0; i < wrong2Offset.Count - 1; i++)
                                 {
-                                    wrong2Offset[i] += tempOffsetX;
+                                    wrong2Offset[i] += answerCardStep;
                                 }
                                 for (int i = 0; i < wrong3Offset.Count - 1; i++)
                                 {
-                                    wrong3Offset[i] += tempOffsetX;
+                                    wrong3Offset[i] += answerCardStep;
                                 }
                             }
 
                             // Answer text is drawn only when the card is at rest or on the frame a
                             // new question is set up, so half-slid text never shows. This block
                             // also sets answerPos, which Update uses to judge input.
-                            if (offsetX.X >= 230 || GameScreen.go == true)
+                            if (answerCardOffset.X >= 230 || GameScreen.go == true)
                             {
                                 switch (answersRandom)
                                 {
@@ -1965,28 +1965,28 @@ namespace Academy_Trivia
                             switch (GameScreen.currentCat)
                             {
                                 case "history":
-                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "History & Culture", Game1.questionPos + offsetY + new Vector2(65, -41), Color.White);
+                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "History & Culture", Game1.questionPos + questionCardOffset + new Vector2(65, -41), Color.White);
                                     break;
                                 case "sports":
-                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Sports & Games", Game1.questionPos + offsetY + new Vector2(115, -41), Color.White);
+                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Sports & Games", Game1.questionPos + questionCardOffset + new Vector2(115, -41), Color.White);
                                     break;
                                 case "academy":
-                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "The Academy", Game1.questionPos + offsetY + new Vector2(140, -41), Color.White);
+                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "The Academy", Game1.questionPos + questionCardOffset + new Vector2(140, -41), Color.White);
                                     break;
                                 case "entertainment":
-                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Entertainment", Game1.questionPos + offsetY + new Vector2(120, -41), Color.White);
+                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Entertainment", Game1.questionPos + questionCardOffset + new Vector2(120, -41), Color.White);
                                     break;
                                 case "art":
-                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Art & Artists", Game1.questionPos + offsetY + new Vector2(120, -41), Color.White);
+                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Art & Artists", Game1.questionPos + questionCardOffset + new Vector2(120, -41), Color.White);
                                     break;
                                 case "books":
-                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Books & Authors", Game1.questionPos + offsetY + new Vector2(95, -41), Color.White);
+                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Books & Authors", Game1.questionPos + questionCardOffset + new Vector2(95, -41), Color.White);
                                     break;
                                 case "geography":
-                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Geography", Game1.questionPos + offsetY + new Vector2(160, -41), Color.White);
+                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Geography", Game1.questionPos + questionCardOffset + new Vector2(160, -41), Color.White);
                                     break;
                                 case "science":
-                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Science", Game1.questionPos + offsetY + new Vector2(190, -41), Color.White);
+                                    spriteBatch.DrawString(ScreenManager.spriteFont28, "Science", Game1.questionPos + questionCardOffset + new Vector2(190, -41), Color.White);
                                     break;
                             }
                         }
