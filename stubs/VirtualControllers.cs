@@ -29,6 +29,10 @@ namespace Microsoft.Xna.Framework.GamerServices
             Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight
         };
 
+        /// <summary>The keys FeedKeyboard reads, and the buttons each holds.</summary>
+        static readonly Keys[] mappedKeys = { Keys.Enter, Keys.Back, Keys.A, Keys.B, Keys.X, Keys.Y, Keys.Up, Keys.Down, Keys.Left, Keys.Right, Keys.Space };
+        static readonly Buttons[] keyButtons = { Buttons.Start, Buttons.Back, Buttons.A, Buttons.B, Buttons.X, Buttons.Y, Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight, Buttons.LeftTrigger | Buttons.RightTrigger };
+
         static readonly IntPtr[] pads = new IntPtr[4];
         static bool attached;
         static int keyboardPad;
@@ -103,13 +107,11 @@ namespace Microsoft.Xna.Framework.GamerServices
             }
 
             Buttons held = 0;
-            Keys[] mapped = { Keys.Enter, Keys.Back, Keys.A, Keys.B, Keys.X, Keys.Y, Keys.Up, Keys.Down, Keys.Left, Keys.Right, Keys.Space };
-            Buttons[] buttons = { Buttons.Start, Buttons.Back, Buttons.A, Buttons.B, Buttons.X, Buttons.Y, Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight, Buttons.LeftTrigger | Buttons.RightTrigger };
-            for (int i = 0; i < mapped.Length; i++)
+            for (int i = 0; i < mappedKeys.Length; i++)
             {
-                if (keys.IsKeyDown(mapped[i]))
+                if (keys.IsKeyDown(mappedKeys[i]))
                 {
-                    held |= buttons[i];
+                    held |= keyButtons[i];
                 }
             }
 

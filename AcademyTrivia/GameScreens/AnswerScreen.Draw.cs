@@ -9,6 +9,12 @@ namespace Academy_Trivia.GameScreens
 {
     partial class AnswerScreen
     {
+        /// <summary>The player cards' offsets from Game1.playerCardCenter, seat by seat.</summary>
+        static readonly int[] cardX = { -359, -112, 136, 383 };
+
+        /// <summary>The burst's tints, those of the menu's sparks.</summary>
+        static readonly Color[] tints = { new Color(150, 75, 50), new Color(20, 150, 150), new Color(0, 255, 0), new Color(200, 200, 200), new Color(200, 100, 200) };
+
         /// <summary>
         /// Draws the question and its answers. Like its siblings it also sets up each question,
         /// advances every timer and card, and ends the question, so it must run every frame.
@@ -339,7 +345,6 @@ namespace Academy_Trivia.GameScreens
 
             // Lit with an arrow for the player answering, greyed for those who have buzzed this
             // question, except the one who answered it right.
-            int[] cardX = { -359, -112, 136, 383 };
             bool[] invalid = { gamer0Invalid, gamer1Invalid, gamer2Invalid, gamer3Invalid };
 
             for (int i = 0; i < 4; i++)
@@ -378,8 +383,6 @@ namespace Academy_Trivia.GameScreens
             // The burst Update starts on a correct answer, in the five tints of the menu's sparks.
             if (ParticlesTwo.existingparticles > 0)
             {
-                Color[] tints = { new Color(150, 75, 50), new Color(20, 150, 150), new Color(0, 255, 0), new Color(200, 200, 200), new Color(200, 100, 200) };
-
                 foreach (Particles p in ParticlesTwo.part)
                 {
                     if (p.used)
